@@ -1,0 +1,71 @@
+using System;
+using UnityEngine;
+
+/// <summary>
+/// Same motion as DustParticleManager, but uses a single static sprite instead of an animation.
+/// </summary>
+public class DustSpeckParticleManager : FutileParticleManager
+{
+	public const float GRAVITY_Y = -25f;
+
+	public DustSpeckParticleManager() : base(null)
+	{
+	}
+
+	public void AddDustSpeck(float x, float y, float delta, float baseSpeed)
+	{
+		this.AddDustSpeck(1, x, y, delta, delta, baseSpeed);
+	}
+
+	public void AddDustSpeck(float x, float y, float deltaX, float deltaY, float baseSpeed)
+	{
+		this.AddDustSpeck(1, x, y, deltaX, deltaY, baseSpeed);
+	}
+
+	public void AddDustSpeck(int count, float x, float y, float deltaX, float deltaY, float baseSpeed)
+	{
+		for (int i = 0; i < count; i++)
+		{
+			float x2 = x + UnityEngine.Random.Range(-deltaX, deltaX);
+			float y2 = y + UnityEngine.Random.Range(-deltaY, deltaY);
+			this.AddDustSpeck(x2, y2, baseSpeed);
+		}
+	}
+
+	public void AddDustSpeck(float x, float y, float baseSpeed)
+	{
+		// A baseSpeed of 10 gives a speed between 5 and 15 in a random direction over the full
+		// circle.
+		float num = UnityEngine.Random.Range(0.5f, 1.5f) * baseSpeed;
+		float f = UnityEngine.Random.Range(0f, 6.28318548f);
+		float num2 = Mathf.Sin(f) * num;
+		// Halving negative components skews the spread toward positive x and y.
+		if (num2 < 0f)
+		{
+			num2 *= 0.5f;
+		}
+		float num3 = Mathf.Cos(f) * num;
+		if (num3 < 0f)
+		{
+			num3 *= 0.5f;
+		}
+		// The cast depends on CreateNewParticle returning FadingFSpriteParticle.
+		FadingFSpriteParticle fadingFSpriteParticle = (FadingFSpriteParticle)this.GetParticle();
+		fadingFSpriteParticle.SetPosition(x, y);
+		fadingFSpriteParticle.SetVelocity(num2, num3);
+		fadingFSpriteParticle.SetMaxAge(UnityEngine.Random.Range(1.5f, 3f));
+		fadingFSpriteParticle.SetForce(0f, -25f);
+		fadingFSpriteParticle.maxAlpha = 0.8f;
+		fadingFSpriteParticle.Show(this);
+	}
+
+	protected override FutileParticle CreateNewParticle()
+	{
+		return new FadingFSpriteParticle("dust_particle");
+	}
+
+	protected override int GetMaxParticleCount()
+	{
+		return 50;
+	}
+}

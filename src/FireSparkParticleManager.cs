@@ -1,0 +1,98 @@
+using System;
+using UnityEngine;
+
+/// <summary>
+/// Pools up to 50 fire sparks for upward jets and radial explosions.
+/// </summary>
+public class FireSparkParticleManager : FutileParticleManager
+{
+	public const float GRAVITY_Y = -25f;
+
+	public FireSparkParticleManager() : base(null)
+	{
+	}
+
+	public void AddSpark(float x, float y, float delta, float baseSpeed)
+	{
+		this.AddSpark(1, x, y, delta, delta, baseSpeed);
+	}
+
+	public void AddSpark(float x, float y, float deltaX, float deltaY, float baseSpeed)
+	{
+		this.AddSpark(1, x, y, deltaX, deltaY, baseSpeed);
+	}
+
+	public void AddSpark(int count, float x, float y, float deltaX, float deltaY, float baseSpeed)
+	{
+		for (int i = 0; i < count; i++)
+		{
+			float x2 = x + UnityEngine.Random.Range(-deltaX, deltaX);
+			float y2 = y + UnityEngine.Random.Range(-deltaY, deltaY);
+			this.AddSpark(x2, y2, baseSpeed);
+		}
+	}
+
+	public FireSparkParticle AddSpark(float x, float y, float baseSpeed)
+	{
+		float num = UnityEngine.Random.Range(0.5f, 1.5f) * baseSpeed;
+		// An angle within plus or minus 0.1 radians of zero keeps the spark heading almost
+		// straight up, since cos gives the y component.
+		float num2 = UnityEngine.Random.Range(-0.1f, 0.1f);
+		FireSparkParticle fireSparkParticle = (FireSparkParticle)this.GetParticle();
+		fireSparkParticle.SetPosition(x, y);
+		// Sin is used for x and cos for y, so angle 0 points up, not right.
+		fireSparkParticle.SetVelocity(Mathf.Sin(num2) * num, Mathf.Cos(num2) * num);
+		fireSparkParticle.SetMaxAge(UnityEngine.Random.Range(1f, 2f));
+		fireSparkParticle.SetForce(0f, -25f);
+		fireSparkParticle.Show(this);
+		return fireSparkParticle;
+	}
+
+	public void AddExplosion(float x, float y, float delta, float baseSpeed, bool applyGravity = false)
+	{
+		// Random.Range with ints excludes the upper bound, so this yields 30 to 39 sparks.
+		int count = UnityEngine.Random.Range(30, 40);
+		this.AddExplosion(count, x, y, delta, baseSpeed, applyGravity);
+	}
+
+	public void AddExplosion(int count, float x, float y, float delta, float baseSpeed, bool applyGravity)
+	{
+		for (int i = 0; i < count; i++)
+		{
+			float num = x + UnityEngine.Random.Range(-delta, delta);
+			float num2 = y + UnityEngine.Random.Range(-delta, delta);
+			float num3 = UnityEngine.Random.Range(0.5f, 1.5f) * baseSpeed;
+			float num4 = UnityEngine.Random.Range(0f, 6.28318548f);
+			// Between pi/2 and 3pi/2 the cos term is negative, so downward-moving sparks are
+			// slowed to a fifth of their speed when gravity is on.
+			if (applyGravity && num4 > 1.57079637f && num4 < 4.712389f)
+			{
+				num3 *= 0.2f;
+			}
+			FireSparkParticle fireSparkParticle = (FireSparkParticle)this.GetParticle();
+			fireSparkParticle.SetPosition(num, num2);
+			fireSparkParticle.SetVelocity(Mathf.Sin(num4) * num3, Mathf.Cos(num4) * num3);
+			fireSparkParticle.SetMaxAge(UnityEngine.Random.Range(1f, 2f));
+			if (applyGravity)
+			{
+				fireSparkParticle.SetForce(0f, -25f);
+			}
+			else
+			{
+				// Without gravity, any earlier force on the reused particle is cleared explicitly.
+				fireSparkParticle.SetForce(0f, 0f);
+			}
+			fireSparkParticle.Show(this);
+		}
+	}
+
+	protected override FutileParticle CreateNewParticle()
+	{
+		return new FireSparkParticle();
+	}
+
+	protected override int GetMaxParticleCount()
+	{
+		return 50;
+	}
+}

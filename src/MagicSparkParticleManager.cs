@@ -1,0 +1,105 @@
+using System;
+using UnityEngine;
+
+/// <summary>
+/// Pools up to 50 fading animated magic sparks for spouts and explosions.
+/// </summary>
+public class MagicSparkParticleManager : FutileParticleManager
+{
+	protected static FSpriteAnimation MAGIC_ANIMATION;
+
+	/// <summary>
+	/// Matches the value returned by GetMaxParticleCount, which does not read it.
+	/// </summary>
+	protected const int MAX = 50;
+
+	protected const float GRAVITY_Y = -25f;
+
+	static MagicSparkParticleManager()
+	{
+		MagicSparkParticleManager.MAGIC_ANIMATION = new FSpriteAnimation();
+		MagicSparkParticleManager.MAGIC_ANIMATION.AddFrame("magic_spark_0", 0.05f);
+		MagicSparkParticleManager.MAGIC_ANIMATION.AddFrame("magic_spark_1", 0.05f);
+		MagicSparkParticleManager.MAGIC_ANIMATION.AddFrame("magic_spark_2", 0.05f);
+		MagicSparkParticleManager.MAGIC_ANIMATION.AddFrame("magic_spark_3", 0.05f);
+		MagicSparkParticleManager.MAGIC_ANIMATION.AddFrame("magic_spark_4", 0.05f);
+		MagicSparkParticleManager.MAGIC_ANIMATION.AddFrame("magic_spark_5", 0.05f);
+		MagicSparkParticleManager.MAGIC_ANIMATION.AddFrame("magic_spark_6", 0.05f);
+		MagicSparkParticleManager.MAGIC_ANIMATION.AddFrame("magic_spark_7", 0.05f);
+		MagicSparkParticleManager.MAGIC_ANIMATION.AddFrame("magic_spark_8", 0.05f);
+	}
+
+	public MagicSparkParticleManager() : base(null)
+	{
+	}
+
+	public void AddSpout(float x, float y, float delta)
+	{
+		// Integer range, so 20 to 29 particles per spout.
+		int num = UnityEngine.Random.Range(20, 30);
+		for (int i = 0; i < num; i++)
+		{
+			// Keeps the direction within about 14 degrees of straight up.
+			float f = UnityEngine.Random.Range(-0.25f, 0.25f);
+			float num2 = UnityEngine.Random.Range(20f, 60f);
+			float x2 = x + UnityEngine.Random.Range(-delta, delta);
+			float y2 = y + UnityEngine.Random.Range(-delta, delta);
+			FutileParticle particle = this.GetParticle();
+			particle.SetPosition(x2, y2);
+			particle.SetVelocity(Mathf.Sin(f) * num2, Mathf.Cos(f) * num2);
+			particle.SetMaxAge(UnityEngine.Random.Range(2f, 4f));
+			// Lighter downward pull than the -25 used for explosions, so spout sparks rise higher
+			// and linger.
+			particle.SetForce(0f, -10f);
+			particle.Show(this);
+		}
+	}
+
+	public void AddExplosion(float x, float y, float delta, float baseSpeed, bool applyGravity = false)
+	{
+		// Integer range excludes 40, giving 30 to 39 sparks.
+		int count = UnityEngine.Random.Range(30, 40);
+		this.AddExplosion(count, x, y, delta, baseSpeed, applyGravity);
+	}
+
+	public void AddExplosion(int count, float x, float y, float delta, float baseSpeed, bool applyGravity)
+	{
+		for (int i = 0; i < count; i++)
+		{
+			float num = x + UnityEngine.Random.Range(-delta, delta);
+			float num2 = y + UnityEngine.Random.Range(-delta, delta);
+			float num3 = UnityEngine.Random.Range(0.5f, 1.5f) * baseSpeed;
+			float num4 = UnityEngine.Random.Range(0f, 6.28318548f);
+			// Downward-moving sparks are cut to a fifth of their speed so gravity-bound bursts
+			// stay mostly above the origin.
+			if (applyGravity && num4 > 1.57079637f && num4 < 4.712389f)
+			{
+				num3 *= 0.2f;
+			}
+			FutileParticle particle = this.GetParticle();
+			particle.SetPosition(num, num2);
+			particle.SetVelocity(Mathf.Sin(num4) * num3, Mathf.Cos(num4) * num3);
+			particle.SetMaxAge(UnityEngine.Random.Range(1f, 2f));
+			if (applyGravity)
+			{
+				particle.SetForce(0f, -25f);
+			}
+			else
+			{
+				// Clears force left from an earlier use of the pooled particle.
+				particle.SetForce(0f, 0f);
+			}
+			particle.Show(this);
+		}
+	}
+
+	protected override FutileParticle CreateNewParticle()
+	{
+		return new FadingFSpriteAnimatorParticle(new FSpriteAnimator(MagicSparkParticleManager.MAGIC_ANIMATION, 1));
+	}
+
+	protected override int GetMaxParticleCount()
+	{
+		return 50;
+	}
+}
