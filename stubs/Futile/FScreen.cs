@@ -3,16 +3,16 @@ using System;
 using UnityEngine;
 
 /// <summary>
-/// The screen is the game's design size, 512 x 320, and a pixel is a point.
+/// The screen's size, read from UnityEngine.Screen when Futile is initialised; a pixel is a point.
 /// </summary>
 public class FScreen
 {
-	public float pixelWidth = 512;
-	public float pixelHeight = 320;
-	public float width = 512;
-	public float height = 320;
-	public float halfWidth = 256;
-	public float halfHeight = 160;
+	public float pixelWidth;
+	public float pixelHeight;
+	public float width;
+	public float height;
+	public float halfWidth;
+	public float halfHeight;
 
 	/// <summary>
 	/// Where stage (0, 0) is, as a fraction of the screen's width and height from its bottom left.
@@ -26,6 +26,12 @@ public class FScreen
 
 	public FScreen(FutileParams futileParams)
 	{
+		pixelWidth = Screen.width;
+		pixelHeight = Screen.height;
+		width = pixelWidth;
+		height = pixelHeight;
+		halfWidth = width / 2;
+		halfHeight = height / 2;
 		origin = futileParams.origin;
 	}
 
