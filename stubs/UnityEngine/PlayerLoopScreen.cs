@@ -1,7 +1,7 @@
 // Stand-in for the Unity engine: the player loop's `screen` command, which prints what Futile's
 // stage shows: each visible sprite's element name and each visible label's text, with its centre
 // in stage coordinates, indented two spaces a level below the stage. A sprite or label is marked
-// [touch] when it or its container is a touch target. Invisible nodes and their subtrees are
+// [touch] when it or its container is a single-touch target (a button). Invisible nodes and their subtrees are
 // skipped.
 using System.Globalization;
 using System.IO;
@@ -44,7 +44,7 @@ namespace UnityEngine
 
         private static bool IsTouchTarget(FNode node)
         {
-            return node is FSingleTouchableInterface || node is FMultiTouchableInterface;
+            return node is FSingleTouchableInterface;
         }
 
         private static void PrintLine(TextWriter output, int depth, string what, FNode node, Rect localRect, string mark)
