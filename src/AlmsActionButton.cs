@@ -59,9 +59,9 @@ public class AlmsActionButton : ActionButton
 	
 	public override string GetDescription(int level)
 	{		
-		// NO_LEVEL falls back to the base text; any other level outside 0 to 2 would index past
+		// LEVEL_LOCKED falls back to the base text; any other level outside 0 to 2 would index past
 		// the array.
-		if (level == NO_LEVEL)
+		if (level == LEVEL_LOCKED)
 		{
 			return descriptions[0];
 		}

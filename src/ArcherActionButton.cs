@@ -39,7 +39,7 @@ public class ArcherActionButton : ActionButton
 	
 	public override string GetDescription(int level)
 	{		
-		if (level == NO_LEVEL)
+		if (level == LEVEL_LOCKED)
 		{
 			return descriptions[0];
 		}

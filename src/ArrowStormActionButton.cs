@@ -50,7 +50,7 @@ public class ArrowStormActionButton : ActionButton {
 	
 	public override string GetDescription(int level)
 	{		
-		if (level == NO_LEVEL)
+		if (level == LEVEL_LOCKED)
 		{
 			return descriptions[0];
 		}

@@ -140,7 +140,7 @@ public class Assassin : ProjectileUnit
 		// normal speed.
 		if (!isDead) seconds = GetAdjustedUpdateTime(seconds);
 		
-		if (_state == UnitState.WAITING)
+		if (_state == UnitState.STANDING)
 		{
 			bool newTargetWasFound = SelectTarget();
 			

@@ -37,7 +37,7 @@ public class AssassinActionButton : ActionButton
 	
 	public override string GetDescription(int level)
 	{		
-		if (level == NO_LEVEL)
+		if (level == LEVEL_LOCKED)
 		{
 			return descriptions[0];
 		}

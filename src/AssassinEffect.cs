@@ -7,7 +7,7 @@ public class AssassinEffect : UnitEffect
 {
 	public AssassinEffect(Unit target) : base(target)
 	{
-		_id = (int)UnitEffectID.ASSASSIN;
+		_id = UnitEffects.ASSASSIN;
 	}
 		
 	public override int GetAdjustedDamage(int damage)

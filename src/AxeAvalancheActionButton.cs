@@ -49,7 +49,7 @@ public class AxeAvalancheActionButton : ActionButton {
 	
 	public override string GetDescription(int level)
 	{		
-		if (level == NO_LEVEL)
+		if (level == LEVEL_LOCKED)
 		{
 			return descriptions[0];
 		}

@@ -154,7 +154,7 @@ class BattleScreenTouchHandler : FContainer, FMultiTouchableInterface
 					{
 						selectedUnit.Halt();
 					}
-					else if (selectedUnit.defaultState == UnitState.STOPPED)
+					else if (selectedUnit.defaultState == UnitState.STANDING)
 					{
 						selectedUnit.Advance();
 					}

@@ -14,7 +14,7 @@ public class BerserkEffect : UnitEffect {
 		
 		_overlay = new FContainer();
 		FSprite sprite = null;
-		if (target.side == Side.GOOD) {
+		if (target.side == UnitAllegiance.GOOD) {
 			sprite = UIConstants.BattlefieldSprite("good_glow_red");
 		} else {
 			sprite = UIConstants.BattlefieldSprite("glow_red");
@@ -29,7 +29,7 @@ public class BerserkEffect : UnitEffect {
 		return seconds * 1.5f;
 	}
 
-	public int GetAdjustedDamage(int damage) {
+	public override int GetAdjustedDamage(int damage) {
 		// Truncates toward zero, so 3 damage becomes 4 and 1 stays 1.
 		return (int)(damage * 1.5f);
 	}
@@ -43,7 +43,7 @@ public class BerserkEffect : UnitEffect {
 	}
 
 	public override string GetIconElementName() {
-		if (target.side == Side.GOOD) {
+		if (target.side == UnitAllegiance.GOOD) {
 			return "good_unit_effect_berserk_icon";
 		} else {
 			return "evil_unit_effect_berserk_icon";

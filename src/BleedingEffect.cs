@@ -26,7 +26,7 @@ public class BleedingEffect : TickingUnitEffect {
 	}
 
 	public override string GetIconElementName() {
-		if (target.side == Side.GOOD) {
+		if (target.side == UnitAllegiance.GOOD) {
 			return "good_unit_effect_bleeding_icon";
 		} else {
 			return "evil_unit_effect_bleeding_icon";

@@ -356,7 +356,7 @@ public class GunnerTappable : RechargingTappable
 			for(int i = 0; i < _battlefield.unitList.Count; i++)
 			{
 				Unit unit = _battlefield.unitList[i];
-				if(unit.isAttackable && unit.side != Unit.Side.Allied && !unit.isDead)
+				if(unit.isAttackable && unit.side != UnitAllegiance.GOOD && !unit.isDead)
 				{
 					if(unit.positionInMetres.x >= positionInMetres.x + 2)
 					{
@@ -525,7 +525,7 @@ public class InspiringShrineTappable : RechargingTappable
 			_battlefield.AddWordParticle("Divine\nInspiration", _positionInMetres.x, _positionInMetres.y);
 			for(int i = 0; i < _battlefield.unitList.Count; i++)
 			{
-				if(_battlefield.unitList[i].side == Unit.Side.Allied)
+				if(_battlefield.unitList[i].side == UnitAllegiance.GOOD)
 				{
 					// Every allied unit gets the effect, dead ones included, because no isDead or
 					// isAttackable test is made here.

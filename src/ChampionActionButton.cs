@@ -46,7 +46,7 @@ public class ChampionActionButton : ActionButton
 	
 	public override string GetDescription(int level)
 	{		
-		if (level == NO_LEVEL)
+		if (level == LEVEL_LOCKED)
 		{
 			return descriptions[0];
 		}

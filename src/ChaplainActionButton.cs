@@ -45,7 +45,7 @@ public class ChaplainActionButton : ActionButton
 	
 	public override string GetDescription(int level)
 	{		
-		if (level == NO_LEVEL)
+		if (level == LEVEL_LOCKED)
 		{
 			return descriptions[0];
 		}
@@ -68,13 +68,13 @@ public class ChaplainActionButton : ActionButton
 		{
 			if (!_chaplain.isDead)
 			{
-				// Only the MOVING and HALTED default states are toggled; any other state ignores
+				// Only the MOVING and STANDING default states are toggled; any other state ignores
 				// the press.
 				if (_chaplain.defaultState == UnitState.MOVING)
 				{
 					_chaplain.Halt();
 				}
-				else if (_chaplain.defaultState == UnitState.HALTED)
+				else if (_chaplain.defaultState == UnitState.STANDING)
 				{
 					_chaplain.Advance();
 				}

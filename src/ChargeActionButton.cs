@@ -74,13 +74,13 @@ public class ChargeActionButton : ActionButton
 			Unit hero = actionButtonBar.battlefield.heroUnit;
 			if(!hero.isDead)
 			{
-				// Only MOVING and HALTED are toggled; any other default state leaves the press
+				// Only MOVING and STANDING are toggled; any other default state leaves the press
 				// with no effect.
 				if(hero.defaultState == UnitState.MOVING)
 				{
 					hero.Halt();
 				}
-				else if(hero.defaultState == UnitState.HALTED)
+				else if(hero.defaultState == UnitState.STANDING)
 				{
 					hero.Advance();
 				}
@@ -100,7 +100,7 @@ public class ChargeActionButton : ActionButton
 			// Both the default state and a currently halted state are set, so the hero moves now
 			// and also returns to moving after other states end.
 			hero.defaultState = UnitState.MOVING;
-			if(hero.state == UnitState.HALTED)
+			if(hero.state == UnitState.STANDING)
 			{
 				hero.state = UnitState.MOVING;
 			}

@@ -16,7 +16,7 @@ public class ColdAuraEffect : UnitEffect {
 		_overlay = new FContainer();
 		
 		FSprite sprite = null;
-		if (target.side == Side.GOOD) {
+		if (target.side == UnitAllegiance.GOOD) {
 			sprite = UIConstants.BattlefieldSprite("good_glow_blue");
 		} else {
 			sprite = UIConstants.BattlefieldSprite("glow_blue");
@@ -29,7 +29,7 @@ public class ColdAuraEffect : UnitEffect {
 	}
 
 	public override string GetIconElementName() {
-		if (target.side == Side.GOOD) {
+		if (target.side == UnitAllegiance.GOOD) {
 			return "good_unit_effect_cold_icon";
 		} else {
 			return "evil_unit_effect_cold_icon";

@@ -36,7 +36,7 @@ public class ColdEffect : TickingUnitEffect {
 	}
 	
 	public override string GetIconElementName() {
-		if (target.side == Side.GOOD) {
+		if (target.side == UnitAllegiance.GOOD) {
 			return "good_unit_effect_cold_icon";
 		} else {
 			return "evil_unit_effect_cold_icon";

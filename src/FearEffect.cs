@@ -18,7 +18,7 @@ public class FearEffect : UnitEffect {
 	}
 	
 	public override string GetIconElementName() {
-		if (target.side == Side.GOOD) {
+		if (target.side == UnitAllegiance.GOOD) {
 			return "good_unit_effect_fear_icon";
 		} else {
 			return "evil_unit_effect_fear_icon";

@@ -16,7 +16,7 @@ public class FreezeEffect : TickingUnitEffect {
 		
 		_overlay = new FContainer();
 		_frozenSprite = null;
-		if (target.side == Side.GOOD) {
+		if (target.side == UnitAllegiance.GOOD) {
 			_frozenSprite = UIConstants.BattlefieldSprite("good_frozen");
 		} else {
 			_frozenSprite = UIConstants.BattlefieldSprite("evil_frozen");
@@ -72,7 +72,7 @@ public class FreezeEffect : TickingUnitEffect {
 	}
 	
 	public override string GetIconElementName() {
-		if (target.side == Side.GOOD) {
+		if (target.side == UnitAllegiance.GOOD) {
 			return "good_unit_effect_freeze_icon";
 		} else {
 			return "evil_unit_effect_freeze_icon";

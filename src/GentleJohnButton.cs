@@ -76,7 +76,7 @@ public class GentleJohnButton : ActionButton
 				{
 					_gentleJohn.Halt();
 				}
-				else if(_gentleJohn.defaultState == UnitState.HALTED)
+				else if(_gentleJohn.defaultState == UnitState.STANDING)
 				{
 					_gentleJohn.Advance();
 				}

@@ -14,7 +14,7 @@ public class GhostEffect : UnitEffect {
 		_overlay = new FContainer();
 		
 		FSprite sprite = null;
-		if (target.side == Side.GOOD) {
+		if (target.side == UnitAllegiance.GOOD) {
 			sprite = UIConstants.BattlefieldSprite("good_glow_blue");
 		} else {
 			sprite = UIConstants.BattlefieldSprite("glow_blue");

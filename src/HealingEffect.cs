@@ -28,7 +28,7 @@ public class HealingEffect : TickingUnitEffect {
 	}
 
 	public override string GetIconElementName() {
-		if (target.side == Side.GOOD) {
+		if (target.side == UnitAllegiance.GOOD) {
 			return "good_unit_effect_healing_icon";
 		} else {
 			return "evil_unit_effect_healing_icon";

@@ -30,7 +30,7 @@ public class InspirationEffect : UnitEffect {
 	}
 
 	public override string GetIconElementName() {
-		if (target.side == Side.GOOD) {
+		if (target.side == UnitAllegiance.GOOD) {
 			return "good_unit_effect_inspiration_icon";
 		} else {
 			return "evil_unit_effect_inspiration_icon";

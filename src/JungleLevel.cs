@@ -13,7 +13,7 @@ public class JungleLevel : Level
 		reputationValue = 260;
 		startingGold = 10;
 		
-		villain = Traits.ORC_SHAMAN;
+		villain = Units.VILLAIN_PIRATE_CAPTAIN_GHOST;
 
 		intro = "levels/jungle";
 

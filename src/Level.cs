@@ -25,7 +25,7 @@ public class Level
 	protected List<Unit> _creepReleaseList = new List<Unit>();
 	
 	/// <summary>
-	/// Starts at -200; Start treats a value equal to Traits.DEFAULT_HERO as a request for the saved
+	/// Starts at -200; Start treats a value equal to Units.HERO_NONE as a request for the saved
 	/// hero.
 	/// </summary>
 	protected int _hero = -200;
@@ -93,33 +93,33 @@ public class Level
 	/// </summary>
 	virtual public void Start()
 	{
-		if(villain != Traits.NONE)
+		if(villain != Units.VILLAIN_NONE)
 		{
 			battlefield.villainUnit = Units.CreateUnit(villain, battlefield);
 		}
 		
 		Unit hero = null;
 		
-		if(_hero == Traits.DEFAULT_HERO)
+		if(_hero == Units.HERO_NONE)
 		{
 			// A saved hero value outside 0 to 3 leaves hero null, and the trait loop below then
 			// fails.
 			switch(UndeadInvasionBehaviour.INSTANCE.saveGame.hero)
 			{
 			case 0:
-				hero = Units.CreateUnit(Traits.WARRIOR, battlefield);
+				hero = Units.CreateUnit(Units.HERO_WARLORD, battlefield);
 				break;
 				
 			case 1:
-				hero = Units.CreateUnit(Traits.PALADIN, battlefield);
+				hero = Units.CreateUnit(Units.HERO_SHIELDMAIDEN, battlefield);
 				break;
 				
 			case 2:
-				hero = Units.CreateUnit(Traits.RAGNAR, battlefield);
+				hero = Units.CreateUnit(Units.HERO_CHAPLAIN, battlefield);
 				break;
 				
 			case 3:
-				hero = Units.CreateUnit(Traits.NECROMANCER, battlefield);
+				hero = Units.CreateUnit(Units.HERO_OUTLAW, battlefield);
 				break;
 			}
 
@@ -240,7 +240,7 @@ public class Level
 	
 	virtual public float GetWinScrollX()
 	{
-		if(villain != Traits.NONE)
+		if(villain != Units.VILLAIN_NONE)
 		{
 			return battlefield.villainUnit.positionInMetres.x;
 		}

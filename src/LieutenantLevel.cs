@@ -13,7 +13,7 @@ public class LieutenantLevel : Level
 		reputationValue = 180;
 		startingGold = 10;
 		
-		villain = Traits.LIEUTENANT;
+		villain = Units.VILLAIN_PIRATE_CAPTAIN_GHOST;
 
 		intro = "levels/lieutenant";
 

@@ -18,7 +18,7 @@ public class MissionLevel : Level
 		reputationValue = 320;
 		startingGold = 10;
 		
-		villain = Traits.ORC_SHAMAN;
+		villain = Units.VILLAIN_PIRATE_CAPTAIN_GHOST;
 
 		intro = "levels/mission";
 

@@ -77,7 +77,7 @@ public class OutlawActionButton : ActionButton
 				{
 					_outlaw.Halt();
 				}
-				else if(_outlaw.defaultState == UnitState.HALTED)
+				else if(_outlaw.defaultState == UnitState.STANDING)
 				{
 					_outlaw.Advance();
 				}

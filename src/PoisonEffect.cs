@@ -31,7 +31,7 @@ public class PoisonEffect : TickingUnitEffect {
 	}
 	
 	public override string GetIconElementName() {
-		if (target.side == Side.GOOD) {
+		if (target.side == UnitAllegiance.GOOD) {
 			return "good_unit_effect_poison_icon";
 		} else {
 			return "evil_unit_effect_poison_icon";

@@ -71,7 +71,7 @@ public class RagnarActionButton : ActionButton
 				{
 					_ragnar.Halt();
 				}
-				else if(_ragnar.defaultState == UnitState.HALTED)
+				else if(_ragnar.defaultState == UnitState.STANDING)
 				{
 					_ragnar.Advance();
 				}

@@ -69,7 +69,7 @@ public class ScarletWillButton : ActionButton
                 {
                     _scarletWill.Halt();
                 }
-                else if (_scarletWill.defaultState == UnitState.PATROLLING)
+                else if (_scarletWill.defaultState == UnitState.STANDING)
                 {
                     _scarletWill.Advance();
                 }

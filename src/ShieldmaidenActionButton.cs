@@ -69,7 +69,7 @@ public class ShieldmaidenActionButton : ActionButton
                 {
                     _shieldmaiden.Halt();
                 }
-                else if (_shieldmaiden.defaultState == UnitState.PATROLLING)
+                else if (_shieldmaiden.defaultState == UnitState.STANDING)
                 {
                     _shieldmaiden.Advance();
                 }

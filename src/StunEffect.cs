@@ -63,7 +63,7 @@ public class StunEffect : UnitEffect {
 		
 		_id = UnitEffects.STUN;
 		
-		if (target.side == Side.GOOD) {
+		if (target.side == UnitAllegiance.GOOD) {
 			_groggyStarsAnimator = new FSpriteAnimator(GOOD_GROGGY_STARS_ANIMATION);
 		} else {
 			_groggyStarsAnimator = new FSpriteAnimator(EVIL_GROGGY_STARS_ANIMATION);
@@ -112,7 +112,7 @@ public class StunEffect : UnitEffect {
 	}
 	
 	public override string GetIconElementName() {
-		if (target.side == Side.GOOD) {
+		if (target.side == UnitAllegiance.GOOD) {
 			return "good_unit_effect_stun_icon";
 		} else {
 			return "evil_unit_effect_stun_icon";

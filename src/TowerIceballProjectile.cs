@@ -58,10 +58,10 @@ public class TowerIceballProjectile : IceballProjectile
         if (_state == ProjectileState.JUST_SHOT) {
           // On the first frame the ball jumps ahead by a fixed offset instead of moving by speed
           // and elapsed time.
-          x += DIRECTION_DX[(int) direction] * DEFAULT_MAX_RANGE_FADING_TIME;
+          x += Unit.DIRECTION_DX[(int) direction] * DEFAULT_MAX_RANGE_FADING_TIME;
           SetState(ProjectileState.FLYING);
         } else {
-          x += _speed * DIRECTION_DX[(int) direction] * seconds;
+          x += _speed * Unit.DIRECTION_DX[(int) direction] * seconds;
         }
         
         if (direction == UnitDirection.EAST && x >= _target.positionInMetres.x) {
@@ -84,14 +84,14 @@ public class TowerIceballProjectile : IceballProjectile
        
        	if (!_hitGround) 
        	{
-       		x += _speed * DIRECTION_DX[(int) direction] * seconds;
+       		x += _speed * Unit.DIRECTION_DX[(int) direction] * seconds;
         	_positionInMetres.x = x;
         	
         	// Landing is checked for eastward flight only.
         	if (x >= _target.positionInMetres.x) {
         		 _hitGround = true;
         		 // Snaps to the ground line of its path so the ice sparks start on the ground.
-        		 _positionInMetres.y = PATH_Y[_path];
+        		 _positionInMetres.y = Unit.PATH_Y[_path];
         		 if (side == UnitAllegiance.EVIL) {
         		 	_battlefield.GetBloodParticleManger(UnitAllegiance.EVIL ,_path).AddIceSparkExplosion(UnitAllegiance.EVIL, x, _positionInMetres.y);
         		 } else {

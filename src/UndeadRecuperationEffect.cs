@@ -13,7 +13,7 @@ public class UndeadRecuperationEffect : TickingUnitEffect {
 		_overlay = new FContainer();
 
 		FSprite sprite = null;
-		if (target.side == Side.GOOD) {
+		if (target.side == UnitAllegiance.GOOD) {
 			sprite = UIConstants.BattlefieldSprite("good_glow_green");
 		} else {
 			sprite = UIConstants.BattlefieldSprite("glow_green");
@@ -45,7 +45,7 @@ public class UndeadRecuperationEffect : TickingUnitEffect {
 	}
 
 	public override string GetIconElementName() {
-		if (target.side == Side.GOOD) {
+		if (target.side == UnitAllegiance.GOOD) {
 			return null;
 		} else {
 			return "evil_unit_effect_recuperation_icon";

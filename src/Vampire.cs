@@ -134,7 +134,7 @@ public class Vampire : Unit
     {
 		// A regular attack hits every living, attackable enemy from 0 to maximumAttackRange metres
 		// in front, not just attackTarget.
-		if (IsStateAttacking()) // regular attack
+		if (state == UnitState.ATTACKING) // regular attack
 		{
 			// collect all new hits
 			_hitList.Clear();
@@ -161,7 +161,7 @@ public class Vampire : Unit
 				_hitList[i].TakeHit(this, damage, attackType);	
 			}
 		}
-		else if (IsStateSpecial()) // bite
+		else if (state == UnitState.SPECIAL) // bite
 		{
 			// The bite passes double damage to the vampire effect instead of calling TakeHit, so
 			// any draining is left to that effect.
@@ -200,7 +200,7 @@ public class Vampire : Unit
 			seconds = GetAdjustedUpdateTime(seconds);
 		}
 		
-		if (state == UnitState.NEW)
+		if (state == UnitState.STANDING)
 		{
 			bool foundTarget = SelectTarget();
 
@@ -356,7 +356,7 @@ public class Vampire : Unit
 					{
 						// The state is only set when it changes, so a vampire already biting keeps
 						// its countdown when it picks a new target.
-						if (IsStateSpecial() == false) // change to special only on the first spot
+						if (state != UnitState.SPECIAL) // change to special only on the first spot
 							state = UnitState.SPECIAL;
 						attackTarget = target;
 						foundBloodTarget = true;
@@ -380,7 +380,7 @@ public class Vampire : Unit
 			else if (foundRegularTarget)
 			{
 				// Keeping an existing ATTACKING state leaves the hitting countdown running.
-				if (IsStateAttacking() == false) // to reset hitting countdown
+				if (state != UnitState.ATTACKING) // to reset hitting countdown
 					state = UnitState.ATTACKING;
 				attackTarget = regularAttackTarget;
 				foundTarget = true;
@@ -398,7 +398,7 @@ public class Vampire : Unit
     {
 		// SelectTarget must have set the state first, because any state other than attacking is
 		// treated as a bite here.
-		if (IsStateAttacking()) // regular attack
+		if (state == UnitState.ATTACKING) // regular attack
 		{
 			_hittingCountdown = _hittingDelay;
 		}

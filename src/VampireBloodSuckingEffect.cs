@@ -44,7 +44,7 @@ public class VampireBloodSuckingEffect : TickingUnitEffect {
 
 	public override string GetIconElementName() {
 		// Only good victims show an icon.
-		if (target.side == Side.GOOD) {
+		if (target.side == UnitAllegiance.GOOD) {
 			return "good_unit_effect_vampire_icon";
 		} else {
 			return null;

@@ -28,7 +28,7 @@ public class VampireSunlightEffect : TickingUnitEffect {
 		if (!target.isDead && target.isAttackable) {
 			target.TakeHit(null, damagePerTick, UnitAttackType.PASSIVE);
 			BloodParticleManager bloodParticleManager = target.battlefield.GetBloodParticleManger(target);
-			if (target.side == Side.GOOD) {
+			if (target.side == UnitAllegiance.GOOD) {
 				bloodParticleManager.AddGoodFireSpark(target, target.positionInMetres.y);
 			} else {
 				bloodParticleManager.AddEvilFireSpark(target, target.positionInMetres.y);
@@ -37,7 +37,7 @@ public class VampireSunlightEffect : TickingUnitEffect {
 	}
 
 	public override string GetIconElementName() {
-		if (target.side == Side.GOOD) {
+		if (target.side == UnitAllegiance.GOOD) {
 			// Good units show no icon for this effect.
 			return null;
 		} else {

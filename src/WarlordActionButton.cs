@@ -61,11 +61,11 @@ public class WarlordActionButton : ActionButton {
 	protected override void HandleSignalRelease(Button button) {
 		if (_warlord != null) {
 			if (!_warlord.isDead) {
-				// Only MOVING and DEFENDING are toggled; any other default state leaves the tap
+				// Only MOVING and STANDING are toggled; any other default state leaves the tap
 				// with no effect.
 				if (_warlord.defaultState == UnitState.MOVING) {
 					_warlord.Halt();
-				} else if (_warlord.defaultState == UnitState.DEFENDING) {
+				} else if (_warlord.defaultState == UnitState.STANDING) {
 					_warlord.Advance();
 				}
 			}
