@@ -1,0 +1,23 @@
+using System.Collections.Generic;
+using Xunit;
+
+public class ParticleManagerTests {
+	[Fact]
+	public void ManagerGivesNoParticlePastItsCapAndReusesADeadOne() {
+		DustSpeckParticleManager manager = new DustSpeckParticleManager();
+		List<FutileParticle> particles = new List<FutileParticle>();
+		for (int i = 0; i < 50; i++) {
+			FutileParticle particle = manager.GetParticle();
+			particle.SetMaxAge(1);
+			particle.Show(manager);
+			particles.Add(particle);
+		}
+		Assert.Null(manager.GetParticle());
+
+		manager.Update(1.5f);
+
+		FutileParticle reused = manager.GetParticle();
+		Assert.Contains(reused, particles);
+		Assert.True(reused.IsAlive());
+	}
+}
