@@ -55,8 +55,10 @@ public class SoundPlayer {
 	protected void Update() {
 		foreach (int loopId in new List<int>(_loopSources.Keys)) {
 			AudioSource source = _loopSources[loopId];
-			source.volume = Mathf.MoveTowards(source.volume, _loopTargetVolumes[loopId], _loopFadeSpeeds[loopId] * Time.deltaTime);
-			if (source.volume == 0 && _loopTargetVolumes[loopId] == 0) {
+			float target = _loopTargetVolumes[loopId];
+			float step = _loopFadeSpeeds[loopId] * Time.deltaTime;
+			source.volume = source.volume < target ? Mathf.Min(source.volume + step, target) : Mathf.Max(source.volume - step, target);
+			if (source.volume == 0 && target == 0) {
 				source.Stop();
 				Object.Destroy(source);
 				_loopSources.Remove(loopId);
