@@ -4,6 +4,7 @@ using Xunit;
 public class ParticleManagerTests {
 	[Fact]
 	public void ManagerGivesNoParticlePastItsCapAndReusesADeadOne() {
+		Futile.atlasManager = new FAtlasManager();
 		DustSpeckParticleManager manager = new DustSpeckParticleManager();
 		List<FutileParticle> particles = new List<FutileParticle>();
 		for (int i = 0; i < 50; i++) {

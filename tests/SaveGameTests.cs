@@ -6,7 +6,8 @@ using Xunit;
 public class SaveGameTests {
 	[Fact]
 	public void SaveGameWrittenToSlotReadsBackAfterRestart() {
-		Environment.SetEnvironmentVariable("PLAYERPREFS_FILE", Path.GetTempFileName());
+		string file = Path.GetTempFileName();
+		Environment.SetEnvironmentVariable("PLAYERPREFS_FILE", file);
 		PlayerPrefs.Reload();
 		Preferences.Init();
 
@@ -36,5 +37,6 @@ public class SaveGameTests {
 		Assert.Equal(3, loaded.actionPoints);
 		Assert.Equal(saveGame.lastSavedDate, loaded.lastSavedDate);
 		Assert.Equal(SaveGame.HERO_NONE, Preferences.GetSaveGame(3).hero);
+		File.Delete(file);
 	}
 }
