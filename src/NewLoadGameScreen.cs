@@ -231,7 +231,7 @@ public class NewLoadGameScreen : BaseScreen {
 	/// the view to page 1 at x 256.
 	/// </summary>
 	public override void Refresh() {
-		RemoveAll();
+		RemoveAllChildren();
 		CreateAndAddChildren();
 	}
 

@@ -189,7 +189,7 @@ public class SelectRandomLevelScreen : BaseScreen {
 	/// new values.
 	/// </summary>
 	public override void Refresh() {
-		RemoveAll();
+		RemoveAllChildren();
 		CreateAndAddChildren();
 	}
 
