@@ -37,7 +37,8 @@ public class SmoothProgressBarFContainer : ProgressBarFContainer
 
 	protected void HandleUpdate()
 	{
-		_shownProportion = Mathf.MoveTowards(_shownProportion, _currentProportion, SPEED * Time.deltaTime);
+		float step = SPEED * Time.deltaTime;
+		_shownProportion = Mathf.Clamp(_currentProportion, _shownProportion - step, _shownProportion + step);
 		ShowProportion(_shownProportion);
 	}
 }
