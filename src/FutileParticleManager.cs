@@ -3,7 +3,8 @@ using UnityEngine;
 
 /// <summary>
 /// A container that pools particles of one kind. GetParticle hands out a dead particle again, or
-/// a new one while fewer than GetMaxParticleCount exist, and null once all of them are live.
+/// a new one while fewer than GetMaxParticleCount exist; once all of them are live it makes no
+/// more but starts the oldest live one again, since no caller expects to be refused.
 /// The owner shows each particle it gets and calls Update every frame.
 /// </summary>
 public abstract class FutileParticleManager : FContainer {
@@ -27,7 +28,8 @@ public abstract class FutileParticleManager : FContainer {
 		} else if (_liveParticleList.Count < GetMaxParticleCount()) {
 			particle = CreateNewParticle();
 		} else {
-			return null;
+			particle = _liveParticleList[0];
+			_liveParticleList.RemoveAt(0);
 		}
 		particle.Start();
 		_liveParticleList.Add(particle);

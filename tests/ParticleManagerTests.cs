@@ -3,7 +3,7 @@ using Xunit;
 
 public class ParticleManagerTests {
 	[Fact]
-	public void ManagerGivesNoParticlePastItsCapAndReusesADeadOne() {
+	public void ManagerMakesNoParticlePastItsCapAndReusesADeadOne() {
 		Futile.atlasManager = new FAtlasManager();
 		DustSpeckParticleManager manager = new DustSpeckParticleManager();
 		List<FutileParticle> particles = new List<FutileParticle>();
@@ -13,7 +13,11 @@ public class ParticleManagerTests {
 			particle.Show(manager);
 			particles.Add(particle);
 		}
-		Assert.Null(manager.GetParticle());
+		FutileParticle oldest = particles[0];
+		oldest.SetAge(0.5f);
+		Assert.Same(oldest, manager.GetParticle());
+		Assert.Equal(0, oldest.GetAge());
+		Assert.Equal(50, manager.GetChildCount());
 
 		manager.Update(1.5f);
 
