@@ -2,11 +2,11 @@ using System.Collections.Generic;
 using UnityEngine;
 
 /// <summary>
-/// Each wave is of a type picked at random among the allowed ones (a type allowed twice is picked
-/// twice as often). The wave's difficulty sets its units' rank, one per 10 points up to
-/// Unit.MAX_RANK, and their count, which grows as the rank's share leaves room; the first three
-/// waves are cut to at most _rampUp1, _rampUp2 and _rampUp3 units. Difficulty grows by the increment
-/// after every wave.
+/// Each wave is of a type picked at random among the allowed ones whose threshold the difficulty
+/// has reached (a type allowed twice is picked twice as often). A wave of difficulty d holds
+/// 2 + d / (2 * (rank + 1)) units of rank d / 10, at most Unit.MAX_RANK, but the first three waves
+/// hold at most _rampUp1, _rampUp2 and _rampUp3 units. Difficulty grows by the increment after
+/// every wave.
 /// </summary>
 public class DefaultCreepWaveSequence : CreepWaveSequence {
 
