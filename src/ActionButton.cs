@@ -25,6 +25,12 @@ public abstract class ActionButton
     public const int RENDER_FLAG_RECHARGE = 32;
     public const int RENDER_FLAG_DISABLED = 64;
 
+    // The flags above under AbilitiesScreen's names; BUTTON is none, the button is always drawn.
+    public static class RenderFlag
+    {
+        public const int BUTTON = 0, LEVEL_ICONS = RENDER_FLAG_LEVEL_ICON, STATUS_ICON = RENDER_FLAG_STATUS_ICON, INACTIVE_ICON_TINT = RENDER_FLAG_DISABLED;
+    }
+
     /// <summary>
     /// Sentinel for maximumUses; the uses label is then left empty.
     /// </summary>

@@ -45,6 +45,8 @@ public class ActionButtons
 	public const int SCARLET_WILL = 37;
 	public const int GENTLE_JOHN = 38;
 	
+	public const int ACTION_BUTTON_ROWS = 3;
+	
 	/// <summary>
 	/// Indexed as [hero, slot, level option]: 4 heroes, 7 slots each, up to 3 choices per slot.
 	/// NONE marks an empty choice, and the fourth hero has empty slots both at the start of rows

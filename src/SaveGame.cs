@@ -28,6 +28,7 @@ public class SaveGame : PlayerPrefsSerializable {
 	public const int REPUTATION_LEVEL_FAMOUS = 4;
 	public const int REPUTATION_LEVEL_HERO = 5;
 	public const int REPUTATION_LEVEL_LEGEND = 6;
+	public const int REPUTATION_LEVEL_COUNT = 7;
 	
 	/// <summary>
 	/// Thresholds are per-level costs indexed by the level being reached, not cumulative totals.
