@@ -8,7 +8,7 @@ public class HeartOfDarknessLevel : Level {
 		name = NAME;
 		reputationValue = 290;
 		startingGold = 10;
-		villain = Units.VILLAIN_BLACK_MAGE;
+		villain = Units.VILLAIN_PIRATE_CAPTAIN_GHOST;
 
 		intro = "levels/heart_of_darkness";
 
