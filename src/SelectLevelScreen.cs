@@ -126,7 +126,7 @@ public class SelectLevelScreen : BaseScreen {
 	/// Rebuilds the screen, showing the page now stored in the save.
 	/// </summary>
 	public override void Refresh() {
-		RemoveAll();
+		RemoveAllChildren();
 		CreateAndAddChildren();
 	}
 
