@@ -1,27 +1,50 @@
-using System.Collections.Generic;
+using System;
+using System.Globalization;
+using System.IO;
 using System.Linq;
 using UnityEngine;
 using Xunit;
 
-public class BrowserTests {
-	static FContainerBrowser NewBrowser() {
-		PlayerLoop.Boot();
-		FContainerBrowser browser = new FContainerBrowser(UIConstants.DIALOG_AND_ALERT_STYLE, null);
-		browser.SetSize(300, 200, 0.1f);
-		return browser;
+/// <summary>
+/// A browser on a fresh Futile stage with the game's font.
+/// </summary>
+public class BrowserTests : IDisposable {
+	Futile _futile = new Futile();
+	FContainerBrowser _browser;
+
+	public BrowserTests() {
+		_futile.Init(new FutileParams(true, true, false, false));
+		Futile.atlasManager.LoadFont(UIConstants.STYLE.fontNameNormal, UIConstants.STYLE.fontNameNormal, "", 0, 0);
+		_browser = new FContainerBrowser(UIConstants.DIALOG_AND_ALERT_STYLE, null);
+		_browser.SetSize(300, 200, 0.1f);
+		Futile.stage.AddChild(_browser);
 	}
 
-	static FContainer ShownPage(FContainerBrowser browser) {
+	public void Dispose() {
+		UnityEngine.Object.Destroy(_futile);
+	}
+
+	/// <summary>
+	/// The page shown, in the browser's first child.
+	/// </summary>
+	internal static FContainer ShownPage(FContainer browser) {
 		return (FContainer)((FContainer)browser.GetChildAt(0)).GetChildAt(0);
+	}
+
+	/// <summary>
+	/// Taps the stage at the node's origin through the player loop.
+	/// </summary>
+	internal static void Tap(FNode node) {
+		Vector2 point = node.LocalToGlobal(new Vector2(0, 0));
+		PlayerLoop.Execute(string.Format(CultureInfo.InvariantCulture, "tap {0} {1}", point.x, point.y), TextWriter.Null);
 	}
 
 	[Fact]
 	public void MarkupLaysOutTextBesideItsFloatedImageAndThePageletItsClassNameNames() {
-		FContainerBrowser browser = NewBrowser();
-		browser.SetContent("<p>Hold the line</p><img src=\"star_gold\" width=\"20%\" style=\"top_left\"></img>"
+		_browser.SetContent("<p>Hold the line</p><img src=\"star_gold\" width=\"20%\" style=\"top_left\"></img>"
 			+ "<p>Beside</p><cr><pagelet name=\"time\" classname=\"HeadingPagelet\" label=\"New_Best_Time!\"></pagelet>", true);
 
-		FContainer page = ShownPage(browser);
+		FContainer page = ShownPage(_browser);
 		FSprite image = (FSprite)page.GetChildAt(1);
 		FLabel beside = (FLabel)page.GetChildAt(2);
 		HeadingPagelet heading = (HeadingPagelet)page.GetChildAt(3);
@@ -35,28 +58,13 @@ public class BrowserTests {
 	}
 
 	[Fact]
-	public void OptionsFileYieldsItsPagelets() {
-		FContainerBrowser browser = NewBrowser();
-		browser.SetContentFromTextAsset("dialogs/options", true);
-
-		List<string> classNames = new List<string>();
-		FContainer page = ShownPage(browser);
-		for (int i = 0; i < page.GetChildCount(); i++) {
-			classNames.Add(page.GetChildAt(i).GetType().Name);
-		}
-		Assert.Equal(new[] { "HeadingPagelet", "BloodCheckboxPagelet", "CreditsButtonPagelet", "ExitGameButtonPagelet" }, classNames);
-	}
-
-	[Fact]
 	public void ContentTallerThanTheBrowserGoesOnPagesThatTheNextArrowTurns() {
-		FContainerBrowser browser = NewBrowser();
-		browser.SetContent(string.Concat(Enumerable.Repeat("<p>Line</p>", 40)), true);
-		Futile.stage.AddChild(browser);
-		FContainer firstPage = ShownPage(browser);
+		_browser.SetContent(string.Concat(Enumerable.Repeat("<p>Line</p>", 40)), true);
+		FContainer firstPage = ShownPage(_browser);
 
-		DialogTests.Tap(browser.GetChildAt(2));
+		Tap(_browser.GetChildAt(2));
 
-		Assert.NotSame(firstPage, ShownPage(browser));
-		Assert.Equal("Line", ((FLabel)ShownPage(browser).GetChildAt(0)).text);
+		Assert.NotSame(firstPage, ShownPage(_browser));
+		Assert.Equal("Line", ((FLabel)ShownPage(_browser).GetChildAt(0)).text);
 	}
 }

@@ -1,25 +1,21 @@
 using System;
-using System.Globalization;
+using System.Collections.Generic;
 using System.IO;
 using UnityEngine;
 using Xunit;
 
+/// <summary>
+/// Dialogs and alerts in the booted game, touched through the player loop.
+/// </summary>
 public class DialogTests {
-	class ClosableDialog : UndeadInvasionDialog {
+	class ExposedDialog : UndeadInvasionDialog {
+		public FContainerBrowser browser { get { return _browser; } }
 		public Button closeButton { get { return _closeButton; } }
 	}
 
 	class AnsweredDifficultyAlert : RandomLevelDifficultyAlert {
 		public Button yesButton { get { return _yesButton; } }
 		public Button noButton { get { return _noButton; } }
-	}
-
-	/// <summary>
-	/// Taps the stage at the node's origin through the engine's player loop.
-	/// </summary>
-	internal static void Tap(FNode node) {
-		Vector2 point = node.LocalToGlobal(new Vector2(0, 0));
-		PlayerLoop.Execute(string.Format(CultureInfo.InvariantCulture, "tap {0} {1}", point.x, point.y), Console.Out);
 	}
 
 	static void BootWithSaveGame() {
@@ -31,13 +27,27 @@ public class DialogTests {
 	}
 
 	[Fact]
+	public void OptionsFileYieldsItsPagelets() {
+		BootWithSaveGame();
+		ExposedDialog dialog = new ExposedDialog();
+		dialog.LoadContentFromResourcePath("dialogs/options");
+
+		List<string> classNames = new List<string>();
+		FContainer page = BrowserTests.ShownPage(dialog.browser);
+		for (int i = 0; i < page.GetChildCount(); i++) {
+			classNames.Add(page.GetChildAt(i).GetType().Name);
+		}
+		Assert.Equal(new[] { "HeadingPagelet", "BloodCheckboxPagelet", "CreditsButtonPagelet", "ExitGameButtonPagelet" }, classNames);
+	}
+
+	[Fact]
 	public void CloseButtonClosesTheDialog() {
 		BootWithSaveGame();
-		ClosableDialog dialog = new ClosableDialog();
+		ExposedDialog dialog = new ExposedDialog();
 		dialog.LoadContentFromResourcePath("dialogs/credits");
 		UndeadInvasionBehaviour.INSTANCE.ShowDialog(dialog);
 
-		Tap(dialog.closeButton);
+		BrowserTests.Tap(dialog.closeButton);
 
 		Assert.False(UndeadInvasionBehaviour.INSTANCE.IsDialogOpen());
 		Assert.Null(dialog.container);
@@ -48,16 +58,16 @@ public class DialogTests {
 		BootWithSaveGame();
 		AnsweredDifficultyAlert alert = new AnsweredDifficultyAlert();
 		UndeadInvasionBehaviour.INSTANCE.ShowAlert(alert);
-		Tap(alert);
-		Tap(alert.noButton);
+		BrowserTests.Tap(alert);
+		BrowserTests.Tap(alert.noButton);
 
 		Assert.False(UndeadInvasionBehaviour.INSTANCE.IsAlertOpen());
 		Assert.Equal(SaveGame.LEVEL_DIFFICULTY_NORMAL, UndeadInvasionBehaviour.INSTANCE.saveGame.randomLevelDifficulty);
 
 		alert = new AnsweredDifficultyAlert();
 		UndeadInvasionBehaviour.INSTANCE.ShowAlert(alert);
-		Tap(alert);
-		Tap(alert.yesButton);
+		BrowserTests.Tap(alert);
+		BrowserTests.Tap(alert.yesButton);
 
 		Assert.False(UndeadInvasionBehaviour.INSTANCE.IsAlertOpen());
 		Assert.Null(alert.container);
