@@ -1,8 +1,8 @@
 // Stand-in for the Unity engine: the player loop's `screen` command, which prints what Futile's
 // stage shows: each visible sprite's element name and each visible label's text, with its centre
 // in stage coordinates, indented two spaces a level below the stage. A sprite or label is marked
-// [touch] when it or its container is a single-touch target (a button). Invisible nodes and their subtrees are
-// skipped.
+// [touch] when it or its container is a single-touch target (a button). Invisible or fully
+// transparent nodes and their subtrees are skipped; a label's line breaks print as \n.
 using System.Globalization;
 using System.IO;
 
@@ -20,7 +20,7 @@ namespace UnityEngine
             for (int i = 0; i < container.GetChildCount(); i++)
             {
                 FNode node = container.GetChildAt(i);
-                if (!node.isVisible)
+                if (!node.isVisible || node.alpha == 0)
                 {
                     continue;
                 }
@@ -33,7 +33,7 @@ namespace UnityEngine
                 else if (node is FLabel)
                 {
                     FLabel label = (FLabel)node;
-                    PrintLine(output, depth, "label \"" + label.text + "\"", node, label.textRect, mark);
+                    PrintLine(output, depth, "label \"" + label.text.Replace("\n", "\\n") + "\"", node, label.textRect, mark);
                 }
                 else if (node is FContainer)
                 {
