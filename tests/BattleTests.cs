@@ -1,0 +1,118 @@
+using System;
+using System.Collections.Generic;
+using System.Globalization;
+using System.IO;
+using UnityEngine;
+using Xunit;
+
+/// <summary>
+/// Battles on the battle screen of a booted game, run frame by frame by the player loop.
+/// </summary>
+public class BattleTests {
+	/// <summary>
+	/// Boots the game with a new Warlord save, then builds the level and shows its battle.
+	/// </summary>
+	private static Level StartBattle(Func<Level> createLevel) {
+		Environment.SetEnvironmentVariable("PLAYERPREFS_FILE", Path.GetTempFileName());
+		PlayerLoop.Boot();
+		Level level = createLevel();
+		UndeadInvasionBehaviour.INSTANCE.saveGame = Preferences.GetSaveGame(0);
+		UndeadInvasionBehaviour.INSTANCE.saveGame.Init(SaveGame.HERO_WARLORD);
+		UndeadInvasionBehaviour.INSTANCE.currentLevel = level;
+		UndeadInvasionBehaviour.INSTANCE.ShowScreen(ScreenId.BATTLE);
+		return level;
+	}
+
+	private static void Run(string command) {
+		PlayerLoop.Execute(command, TextWriter.Null);
+	}
+
+	private static void Wait(float seconds) {
+		Run("wait " + seconds.ToString(CultureInfo.InvariantCulture));
+	}
+
+	private static int CountCreeps(Level level) {
+		return level.battlefield.unitList.FindAll(unit => unit is Zombie || unit is Skeleton).Count;
+	}
+
+	[Fact]
+	public void StoryLevelWavesReleaseTheirUnitsOntoTheBattlefieldOverTime() {
+		Level level = StartBattle(() => new MountainVillageLevel());
+		Wait(CreepWaveSequenceTracker.WAVE_INTERVAL - 0.5f);
+		Assert.Equal(0, CountCreeps(level));
+
+		Wait(0.6f);
+		Assert.Equal(1, CountCreeps(level));
+		Wait(CreepWave.RELEASE_INTERVAL);
+		Assert.Equal(2, CountCreeps(level));
+	}
+
+	[Fact]
+	public void LevelIsWonWhenItsVillainDies() {
+		Level level = StartBattle(() => new MountainVillageLevel());
+		Wait(1);
+		Assert.False(UndeadInvasionBehaviour.INSTANCE.isBattleOver);
+
+		level.battlefield.villainUnit.ReduceHealth(level.battlefield.villainUnit.health);
+		Wait(0.1f);
+		Assert.True(UndeadInvasionBehaviour.INSTANCE.isPlayerVictorious);
+	}
+
+	[Fact]
+	public void LevelIsLostWhenItsHeroDies() {
+		Level level = StartBattle(() => new MountainVillageLevel());
+		level.battlefield.heroUnit.ReduceHealth(level.battlefield.heroUnit.health);
+		Wait(0.1f);
+		Assert.True(UndeadInvasionBehaviour.INSTANCE.isBattleOver);
+		Assert.False(UndeadInvasionBehaviour.INSTANCE.isPlayerVictorious);
+	}
+
+	[Fact]
+	public void HaltedHeroAdvancesAgainFromItsOwnButton() {
+		Level level = StartBattle(() => {
+			Level charge = new MountainVillageLevel();
+			charge.actionBar = new List<int> { ActionButtons.CHARGE };
+			charge.actionBarLevels = new List<int> { 0 };
+			return charge;
+		});
+		Vector2 p = level.battlefield.actionButtonBar.actionButtonList[0].button.LocalToGlobal(Vector2.zero);
+		string tap = string.Format(CultureInfo.InvariantCulture, "tap {0} {1}", p.x, p.y);
+		Unit hero = level.battlefield.heroUnit;
+
+		Run(tap);
+		Assert.Equal(UnitState.MOVING, hero.state);
+		Run(tap);
+		Assert.Equal(UnitState.STANDING, hero.state);
+		Run(tap);
+		Assert.Equal(UnitState.MOVING, hero.state);
+	}
+
+	[Fact]
+	public void BerserkUnitDealsTheBonusDamage() {
+		Level level = StartBattle(() => new MountainVillageLevel());
+		Unit swordsman = new Swordsman(level.battlefield);
+		swordsman.SetInitialPositionInMetres(5);
+		swordsman.Halt();
+		Unit berserker = new BerserkerSkeleton(level.battlefield);
+		berserker.SetInitialPositionInMetres(5.3f);
+		level.battlefield.AddUnit(swordsman);
+		level.battlefield.AddUnit(berserker);
+
+		for (int i = 0; i < 300 && swordsman.health == swordsman.maxHealth; i++) {
+			Wait(PlayerLoop.FRAME_SECONDS);
+		}
+		// A skeleton's 5 damage, raised by half and truncated.
+		Assert.Equal(7, swordsman.maxHealth - swordsman.health);
+	}
+
+	[Fact]
+	public void WaveTypeWaitsUntilTheDifficultyReachesItsThreshold() {
+		Level level = StartBattle(() => new WaystationLevel());
+		DefaultCreepWaveSequence sequence = new DefaultCreepWaveSequence(level.battlefield, 5);
+		sequence.AllowWave(6, 5);
+		sequence.AllowWave(4, 15);
+		for (int difficulty = 5; difficulty < 15; difficulty++) {
+			Assert.IsType<BerserkerSkeleton>(sequence.CreateNextWave().unitList[0]);
+		}
+	}
+}
