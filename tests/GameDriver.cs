@@ -14,7 +14,8 @@ using UnityEngine;
 public sealed class GameDriver : IDisposable
 {
     /// <summary>
-    /// A sprite (its element name) or a label (its text) as `screen` prints it.
+    /// A sprite (its element name) or a label (its text, line breaks and all) as `screen` prints
+    /// it.
     /// </summary>
     public sealed class Shown
     {
@@ -25,7 +26,7 @@ public sealed class GameDriver : IDisposable
         public bool isTouchTarget;
     }
 
-    private static readonly Regex SHOWN_LINE = new Regex(@"^ *(?:sprite (\S+)|label ""(.*?)"") \((-?[\d.]+), (-?[\d.]+)\)( \[touch\])?$", RegexOptions.Multiline | RegexOptions.Singleline);
+    private static readonly Regex SHOWN_LINE = new Regex(@"^ *(?:sprite (\S+)|label ""(.*?)"") \((-?[\d.]+), (-?[\d.]+)\)( \[touch\])?$", RegexOptions.Multiline);
 
     public readonly string prefsFile = Path.Combine(Path.GetTempPath(), "e2e-" + Path.GetRandomFileName());
     public bool isRunning;
@@ -70,7 +71,7 @@ public sealed class GameDriver : IDisposable
     {
         return SHOWN_LINE.Matches(ScreenText()).Select(m => new Shown
         {
-            name = m.Groups[1].Success ? m.Groups[1].Value : m.Groups[2].Value,
+            name = m.Groups[1].Success ? m.Groups[1].Value : m.Groups[2].Value.Replace("\\n", "\n"),
             isLabel = m.Groups[2].Success,
             x = float.Parse(m.Groups[3].Value, CultureInfo.InvariantCulture),
             y = float.Parse(m.Groups[4].Value, CultureInfo.InvariantCulture),
