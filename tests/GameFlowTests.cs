@@ -422,6 +422,9 @@ public class GameFlowTests : System.IDisposable
         Assert.True(_game.Shows("clock"));
 
         _game.Restart();
+        _game.Do("key Escape");
+        Assert.False(_game.isRunning);
+        _game.Restart();
         PassIntro();
         _game.Do("key Escape");
         Assert.False(_game.isRunning);
