@@ -28,7 +28,10 @@ public abstract class ActionButton
     // The flags above under AbilitiesScreen's names; BUTTON is none, the button is always drawn.
     public static class RenderFlag
     {
-        public const int BUTTON = 0, LEVEL_ICONS = RENDER_FLAG_LEVEL_ICON, STATUS_ICON = RENDER_FLAG_STATUS_ICON, INACTIVE_ICON_TINT = RENDER_FLAG_DISABLED;
+        public const int BUTTON = 0;
+        public const int LEVEL_ICONS = RENDER_FLAG_LEVEL_ICON;
+        public const int STATUS_ICON = RENDER_FLAG_STATUS_ICON;
+        public const int INACTIVE_ICON_TINT = RENDER_FLAG_DISABLED;
     }
 
     /// <summary>
