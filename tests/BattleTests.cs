@@ -115,4 +115,21 @@ public class BattleTests {
 			Assert.IsType<BerserkerSkeleton>(sequence.CreateNextWave().unitList[0]);
 		}
 	}
+
+	[Fact]
+	public void DawnBurnsTheVampireVillainInAwaitingDawn() {
+		Level level = StartBattle(() => new AwaitingDawnLevel());
+		Unit villain = level.battlefield.villainUnit;
+		int health = villain.health;
+		// The battle clock skips to a second before dawn; the hero alone would not last that long.
+		Wait(1);
+		UndeadInvasionBehaviour.INSTANCE.gameTime = AwaitingDawnLevel.DAWN_TIME - 1;
+		Wait(0.5f);
+		Assert.Null(villain.GetUnitEffect(UnitEffects.VAMPIRE_SUNLIGHT_EFFECT));
+		Assert.Equal(health, villain.health);
+
+		Wait(1.6f);
+		Assert.NotNull(villain.GetUnitEffect(UnitEffects.VAMPIRE_SUNLIGHT_EFFECT));
+		Assert.Equal(health - 10, villain.health);
+	}
 }
