@@ -8,5 +8,4 @@ public class FAtlasElement
 {
 	public string name;
 	public Vector2 sourceSize;
-	public Rect sourceRect;
 }

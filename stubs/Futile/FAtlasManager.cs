@@ -22,7 +22,7 @@ public class FAtlasManager
 
 	public void LoadFont(string name, string elementName, string configPath, float offsetX, float offsetY)
 	{
-		_fontsByName[name] = new FFont(name, GetElementWithName(elementName), offsetX, offsetY);
+		_fontsByName[name] = new FFont(offsetX, offsetY);
 	}
 
 	public FAtlasElement GetElementWithName(string elementName)
@@ -33,7 +33,6 @@ public class FAtlasManager
 			element = new FAtlasElement();
 			element.name = elementName;
 			element.sourceSize = new Vector2(PLACEHOLDER_SIZE, PLACEHOLDER_SIZE);
-			element.sourceRect = new Rect(0, 0, PLACEHOLDER_SIZE, PLACEHOLDER_SIZE);
 			_elementsByName[elementName] = element;
 		}
 		return element;
@@ -45,13 +44,5 @@ public class FAtlasManager
 	public FFont GetFontWithName(string fontName)
 	{
 		return _fontsByName[fontName];
-	}
-
-	/// <summary>
-	/// Every name resolves to a placeholder element.
-	/// </summary>
-	public bool DoesContainElementWithName(string elementName)
-	{
-		return true;
 	}
 }

@@ -10,16 +10,12 @@ public class FFont
 	public const float ADVANCE = 24;
 	public const float LINE_HEIGHT = 48;
 
-	public string name;
-	public FAtlasElement element;
 	public float lineHeight = LINE_HEIGHT;
 	public float offsetX;
 	public float offsetY;
 
-	public FFont(string name, FAtlasElement element, float offsetX, float offsetY)
+	public FFont(float offsetX, float offsetY)
 	{
-		this.name = name;
-		this.element = element;
 		this.offsetX = offsetX;
 		this.offsetY = offsetY;
 	}
@@ -41,7 +37,6 @@ public class FFont
 			for (int j = 0; j < lineTexts[i].Length; j++)
 			{
 				lines[i].quads[j] = new FLetterQuad();
-				lines[i].quads[j].letter = lineTexts[i][j];
 				lines[i].quads[j].rect = new Rect(j * ADVANCE + offsetX, bottom + offsetY, ADVANCE, lineHeight);
 			}
 		}

@@ -3,8 +3,8 @@ using UnityEngine;
 
 /// <summary>
 /// Shows text, one line per "\n", laid out with its font's metrics: the text block is placed so
-/// that its anchor point (anchorX/anchorY, 0.5 by default) is at (0, 0), and each line is aligned
-/// in the block as alignment says.
+/// that its anchor point (anchorX/anchorY, 0.5 by default) is at (0, 0), and each line is centred
+/// in the block.
 /// </summary>
 public class FLabel : FFacetNode
 {
@@ -12,7 +12,6 @@ public class FLabel : FFacetNode
 	protected string _text;
 	protected float _anchorX = 0.5f;
 	protected float _anchorY = 0.5f;
-	protected FLabelAlignment _alignment;
 	protected FLetterQuadLine[] _letterQuadLines;
 	protected Rect _textRect;
 
@@ -38,12 +37,6 @@ public class FLabel : FFacetNode
 	{
 		get { return _anchorY; }
 		set { _anchorY = value; CreateTextQuads(); }
-	}
-
-	public FLabelAlignment alignment
-	{
-		get { return _alignment; }
-		set { _alignment = value; CreateTextQuads(); }
 	}
 
 	/// <summary>
@@ -73,8 +66,7 @@ public class FLabel : FFacetNode
 		for (int i = 0; i < _letterQuadLines.Length; i++)
 		{
 			float spareWidth = width - _letterQuadLines[i].bounds.width;
-			float offsetX = _textRect.x + (_alignment == FLabelAlignment.Left ? 0 :
-				_alignment == FLabelAlignment.Right ? spareWidth : spareWidth / 2);
+			float offsetX = _textRect.x + spareWidth / 2;
 			// The font puts the first line's top at 0; the block's top is at _textRect.y + height.
 			float offsetY = _textRect.y + height;
 			_letterQuadLines[i].bounds.x += offsetX;

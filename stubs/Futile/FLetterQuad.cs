@@ -6,6 +6,5 @@ using UnityEngine;
 /// </summary>
 public class FLetterQuad
 {
-	public char letter;
 	public Rect rect;
 }

@@ -1,9 +1,8 @@
 // Stand-in for Futile, the 2D framework: a node of the display tree. Nothing is drawn.
-using System;
 using UnityEngine;
 
 /// <summary>
-/// A node with a position, scale, rotation (degrees, clockwise) and alpha relative to its container.
+/// A node with a position, scale and alpha relative to its container.
 /// </summary>
 public class FNode
 {
@@ -11,7 +10,6 @@ public class FNode
 	public float y;
 	public float scaleX = 1;
 	public float scaleY = 1;
-	public float rotation;
 	public float alpha = 1;
 	public bool isVisible = true;
 
@@ -32,11 +30,6 @@ public class FNode
 	{
 		get { return scaleX; }
 		set { scaleX = value; scaleY = value; }
-	}
-
-	public float concatenatedAlpha
-	{
-		get { return container == null ? alpha : alpha * container.concatenatedAlpha; }
 	}
 
 	public void RemoveFromContainer()
@@ -69,34 +62,13 @@ public class FNode
 
 	public Vector2 LocalToGlobal(Vector2 localPoint)
 	{
-		float radians = rotation * MathF.PI / 180;
-		float scaledX = localPoint.x * scaleX;
-		float scaledY = localPoint.y * scaleY;
-		Vector2 parentPoint = new Vector2(x + scaledX * MathF.Cos(radians) + scaledY * MathF.Sin(radians),
-			y - scaledX * MathF.Sin(radians) + scaledY * MathF.Cos(radians));
+		Vector2 parentPoint = new Vector2(x + localPoint.x * scaleX, y + localPoint.y * scaleY);
 		return container == null ? parentPoint : container.LocalToGlobal(parentPoint);
 	}
 
 	public Vector2 GlobalToLocal(Vector2 globalPoint)
 	{
 		Vector2 parentPoint = container == null ? globalPoint : container.GlobalToLocal(globalPoint);
-		float radians = rotation * MathF.PI / 180;
-		float dx = parentPoint.x - x;
-		float dy = parentPoint.y - y;
-		return new Vector2((dx * MathF.Cos(radians) - dy * MathF.Sin(radians)) / scaleX,
-			(dx * MathF.Sin(radians) + dy * MathF.Cos(radians)) / scaleY);
-	}
-
-	/// <summary>
-	/// The stage has no transform of its own here, so stage and global coordinates are the same.
-	/// </summary>
-	public Vector2 LocalToStage(Vector2 localPoint)
-	{
-		return LocalToGlobal(localPoint);
-	}
-
-	public Vector2 OtherToLocal(FNode otherNode, Vector2 otherPoint)
-	{
-		return GlobalToLocal(otherNode.LocalToGlobal(otherPoint));
+		return new Vector2((parentPoint.x - x) / scaleX, (parentPoint.y - y) / scaleY);
 	}
 }

@@ -11,8 +11,6 @@ public class FScreen
 	public float pixelHeight;
 	public float width;
 	public float height;
-	public float halfWidth;
-	public float halfHeight;
 
 	/// <summary>
 	/// Where stage (0, 0) is, as a fraction of the screen's width and height from its bottom left.
@@ -30,8 +28,6 @@ public class FScreen
 		pixelHeight = Screen.height;
 		width = pixelWidth;
 		height = pixelHeight;
-		halfWidth = width / 2;
-		halfHeight = height / 2;
 		origin = futileParams.origin;
 	}
 

@@ -5,14 +5,6 @@
 /// </summary>
 public class FShader
 {
-	public static readonly FShader Basic = new FShader("Basic");
-	public static readonly FShader Normal = Basic;
-	public static readonly FShader AdditiveColor = new FShader("AdditiveColor");
-
-	public readonly string name;
-
-	public FShader(string name)
-	{
-		this.name = name;
-	}
+	public static readonly FShader Basic = new FShader();
+	public static readonly FShader AdditiveColor = new FShader();
 }

@@ -49,11 +49,6 @@ public abstract class AbstractGoTween
         Go.addTween(this);
     }
 
-    public void pause()
-    {
-        state = GoTweenState.Paused;
-    }
-
     /// <summary>
     /// Jumps to the end and calls onComplete; a tween that has ended stays as it is.
     /// </summary>

@@ -101,11 +101,7 @@ public class GoTween : AbstractGoTween
             _members[i] = (MemberInfo)propertyInfo ?? type.GetField(property.name, MEMBER_FLAGS);
             _startValues[i] = propertyInfo != null ? propertyInfo.GetValue(_target) : ((FieldInfo)_members[i]).GetValue(_target);
             _endValues[i] = property.end;
-            if (property.isRelative && property.end is Color)
-            {
-                _endValues[i] = (Color)_startValues[i] + (Color)property.end;
-            }
-            else if (property.isRelative)
+            if (property.isRelative)
             {
                 _endValues[i] = (float)_startValues[i] + (float)property.end;
             }

@@ -7,7 +7,7 @@ public class GoTweenConfig
 {
     /// <summary>
     /// One property or field to tween: its name, its end value (a float or a Color) and whether
-    /// that end is relative to the start.
+    /// that end is relative to the start (floats only).
     /// </summary>
     internal struct Property
     {
@@ -29,9 +29,9 @@ public class GoTweenConfig
         return this;
     }
 
-    public GoTweenConfig colorProp(string propertyName, Color endValue, bool isRelative = false)
+    public GoTweenConfig colorProp(string propertyName, Color endValue)
     {
-        properties.Add(new Property { name = propertyName, end = endValue, isRelative = isRelative });
+        properties.Add(new Property { name = propertyName, end = endValue });
         return this;
     }
 

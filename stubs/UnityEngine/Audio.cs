@@ -1,5 +1,5 @@
 // Stand-in for the Unity engine: AudioListener, AudioClip and AudioSource. Nothing is heard: the
-// clips are blank placeholders, so a source that does not loop has finished as soon as it plays.
+// clips are blank placeholders.
 namespace UnityEngine
 {
     public static class AudioListener
@@ -13,25 +13,16 @@ namespace UnityEngine
 
     public class AudioSource : Component
     {
-        private bool _isPlaying;
-
         public AudioClip clip { get; set; }
         public float volume { get; set; } = 1;
         public bool loop { get; set; }
 
-        public bool isPlaying
-        {
-            get { return _isPlaying && loop; }
-        }
-
         public void Play()
         {
-            _isPlaying = true;
         }
 
         public void Stop()
         {
-            _isPlaying = false;
         }
 
         public void PlayOneShot(AudioClip clip, float volumeScale = 1)

@@ -38,16 +38,6 @@ namespace UnityEngine
 
         public static Touch[] touches { get; internal set; } = NO_TOUCHES;
 
-        public static int touchCount
-        {
-            get { return touches.Length; }
-        }
-
-        public static Touch GetTouch(int index)
-        {
-            return touches[index];
-        }
-
         /// <summary>
         /// True only in the frame in which the key went down.
         /// </summary>

@@ -30,9 +30,6 @@ namespace UnityEngine
         public static void SetInt(string key, int value) { _values[key] = value; }
         public static void SetFloat(string key, float value) { _values[key] = value; }
         public static void SetString(string key, string value) { _values[key] = value; }
-        public static bool HasKey(string key) { return _values.ContainsKey(key); }
-        public static void DeleteKey(string key) { _values.Remove(key); }
-        public static void DeleteAll() { _values.Clear(); }
 
         /// <summary>
         /// A value stored as another kind reads as the default, as in Unity.
