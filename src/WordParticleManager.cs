@@ -14,14 +14,10 @@ public abstract class WordParticleManager : FutileParticleManager {
 	public abstract void AddWord(float x, float y, string text, float scale);
 
 	/// <summary>
-	/// Adds a word that moves at velocity and fades out over maxAge seconds. Past the particle cap
-	/// the word is dropped.
+	/// Adds a word that moves at velocity and fades out over maxAge seconds.
 	/// </summary>
 	public void AddWord(float x, float y, string text, float scale, Vector2 velocity, float maxAge) {
 		FLabelParticle particle = (FLabelParticle)GetParticle();
-		if (particle == null) {
-			return;
-		}
 		particle.label.UpdateText(text);
 		particle.container.scale = scale;
 		particle.container.alpha = 1;

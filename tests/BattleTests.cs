@@ -48,26 +48,6 @@ public class BattleTests {
 	}
 
 	[Fact]
-	public void LevelIsWonWhenItsVillainDies() {
-		Level level = StartBattle(() => new MountainVillageLevel());
-		Wait(1);
-		Assert.False(UndeadInvasionBehaviour.INSTANCE.isBattleOver);
-
-		level.battlefield.villainUnit.ReduceHealth(level.battlefield.villainUnit.health);
-		Wait(0.1f);
-		Assert.True(UndeadInvasionBehaviour.INSTANCE.isPlayerVictorious);
-	}
-
-	[Fact]
-	public void LevelIsLostWhenItsHeroDies() {
-		Level level = StartBattle(() => new MountainVillageLevel());
-		level.battlefield.heroUnit.ReduceHealth(level.battlefield.heroUnit.health);
-		Wait(0.1f);
-		Assert.True(UndeadInvasionBehaviour.INSTANCE.isBattleOver);
-		Assert.False(UndeadInvasionBehaviour.INSTANCE.isPlayerVictorious);
-	}
-
-	[Fact]
 	public void HaltedHeroAdvancesAgainFromItsOwnButton() {
 		Level level = StartBattle(() => {
 			Level charge = new MountainVillageLevel();

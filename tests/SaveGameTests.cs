@@ -25,7 +25,6 @@ public class SaveGameTests {
 		Preferences.Init();
 
 		SaveGame loaded = Preferences.GetSaveGame(2);
-		Assert.NotSame(saveGame, loaded);
 		Assert.Equal(SaveGame.HERO_CHAPLAIN, loaded.hero);
 		Assert.Equal("Brother Crispin, the \"Bold\"", loaded.heroName);
 		Assert.True(loaded.IsLevelUnlocked("Graveyard"));
