@@ -241,11 +241,9 @@ public class Battlefield : SizedFContainer {
 			if (_unitList[i].side == UnitAllegiance.EVIL) {
 				if (_unitList[i].positionInMetres.x < -1) {
 					_unitList[i].container.RemoveFromContainer();
+					_evilUnitCount -= _unitList[i].weight;
 					_unitList.RemoveAt(i);
 					i--;
-					// An evil unit that escapes off the left edge lowers the count by 1, even
-					// though AddUnit raised it by the unit's weight.
-					_evilUnitCount--;
 				}
 			}
 		}
@@ -273,13 +271,12 @@ public class Battlefield : SizedFContainer {
 			if (_unitList[i] is TowerGuardUnit) {
 				TowerGuardUnit towerGuardUnit = (TowerGuardUnit)_unitList[i];
 				if (!towerGuardUnit.isInTower && !towerGuardUnit.isDead) {
-					// All towers are checked without breaking out of the loop, so one guard may be
-					// handed to more than one tower in the same frame.
 					for (int j=0; j<_towerList.Count; j++) {
 						if (_towerList[j].GetAvailableGuardPositionCount() > 0) {
 							if (_towerList[j].entranceXPositionInMetres <= _unitList[i].positionInMetres.x) {
 								towerGuardUnit.EnterTower(_towerList[j]);
 								_towerList[j].AddGuard(towerGuardUnit);
+								break;
 							}
 						}
 					}
@@ -412,8 +409,6 @@ public class Battlefield : SizedFContainer {
 		} else if (unit.side == UnitAllegiance.EVIL) {
 			_evilCasualtyCount++;
 			_evilUnitCount -= unit.weight;
-			// The count is clamped at zero because escapes subtract 1 rather than the weight, so
-			// the totals can drift below zero.
 			if (_evilUnitCount < 0) {
 				_evilUnitCount = 0;
 			}

@@ -213,13 +213,12 @@ public class GreenBasketPoisonTappable : Tappable
 			{
 				_openingAnimator.Update(seconds);
 				// The animation finishing inside this branch means poison is applied exactly once.
-				// It goes to every attackable unit, allies included, since side is never checked.
 				if(_openingAnimator.IsFinished())
 				{
 					_poisonParticleManager.AddPoisonGasCloud(40, 0, 0, 16);
 					for(int i = 0; i < battlefield.unitList.Count; i++)
 					{
-						if(battlefield.unitList[i].isAttackable)
+						if(battlefield.unitList[i].isAttackable && battlefield.unitList[i].side != UnitAllegiance.GOOD)
 						{
 							EffectsManager.ApplyPoisonEffect(battlefield.unitList[i], poisonDamage);
 						}

@@ -103,7 +103,7 @@ public class EditAbilityBarScreen : BaseScreen, FMultiTouchableInterface
 			for (int k = 0; k < 3; k++)
 			{
 				int id = ActionButtons.HERO_ACTION_BUTTONS[UndeadInvasionBehaviour.INSTANCE.saveGame.hero, j, k];
-				ActionButton actionButton = ActionButtons.GetActionButton(id);
+				ActionButton actionButton = ActionButtons.GetActionButton(id, UndeadInvasionBehaviour.INSTANCE.saveGame.GetActionLevel(id));
 				if (actionButton != null)
 				{
 					actionButton.isEnabled = false;

@@ -243,10 +243,7 @@ public class Preferences {
 			int unlockedActions = 0;
 			for(int i = 0; i < unlockedActionsStringArray.Length; i++) {
 				int actionId = -1;
-				// A failed parse sets actionId to 0 rather than leaving -1. An empty entry, such
-				// as one from an empty source string, therefore unlocks action 0.
-				int.TryParse(unlockedActionsStringArray[i], out actionId);
-				if(actionId != -1) {
+				if(int.TryParse(unlockedActionsStringArray[i], out actionId) && actionId != -1) {
 					ret.UnlockAction(actionId);
 					unlockedActions ++;
 				}
@@ -297,8 +294,7 @@ public class Preferences {
 
 			for(int i = 0; i < currentActionBarStringArray.Length; i++) {
 				int actionId = -1;
-				int.TryParse(currentActionBarStringArray[i], out actionId);
-				if(actionId != -1) {
+				if(int.TryParse(currentActionBarStringArray[i], out actionId) && actionId != -1) {
 					ret.AddToCurrentActionBar(actionId);
 				}
 			}

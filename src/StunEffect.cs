@@ -31,8 +31,7 @@ public class StunEffect : UnitEffect {
 		GOOD_GROGGY_STARS_ANIMATION.AddFrame("good_groggy_stars_28", 0.05f);
 		GOOD_GROGGY_STARS_ANIMATION.AddFrame("good_groggy_stars_30", 0.05f);
 		GOOD_GROGGY_STARS_ANIMATION.AddFrame("good_groggy_stars_32", 0.05f);
-		// The last good frame uses the unprefixed name, unlike the others.
-		GOOD_GROGGY_STARS_ANIMATION.AddFrame("groggy_stars_34", 0.05f);
+		GOOD_GROGGY_STARS_ANIMATION.AddFrame("good_groggy_stars_34", 0.05f);
 		
 		EVIL_GROGGY_STARS_ANIMATION = new FSpriteAnimation();
 		EVIL_GROGGY_STARS_ANIMATION.AddFrame("groggy_stars_0", 0.05f);

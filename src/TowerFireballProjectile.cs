@@ -11,13 +11,10 @@ public class TowerFireballProjectile : FireballProjectile
 	protected Unit _target;
 	protected bool _hitGround;
 
-	/// <summary>
-	/// _path is not set here, unlike the arrow and axe. Landing uses whatever _path the base gave
-	/// it.
-	/// </summary>
 	public TowerFireballProjectile(Battlefield battlefield, Unit shooter, Unit target) : base(battlefield, shooter)
 	{
 		_target = target;
+		_path = _target.path;
 	}
 
 	protected override void Init(Unit shooter)
@@ -81,14 +78,12 @@ public class TowerFireballProjectile : FireballProjectile
 						SetState(ProjectileState.GONE);
 					} else {
 						CalculateY();
-						_fireballAnimator.Update(seconds);
 					}
 				} 
 				break;
 			case ProjectileState.GONE:
 				break;
 		}
-		// This runs in every state, so during the miss arc the animator advances twice per frame.
 		_fireballAnimator.Update(seconds);
 	}
 

@@ -87,8 +87,7 @@ public class TowerIceballProjectile : IceballProjectile
        		x += _speed * Unit.DIRECTION_DX[(int) direction] * seconds;
         	_positionInMetres.x = x;
         	
-        	// Landing is checked for eastward flight only.
-        	if (x >= _target.positionInMetres.x) {
+        	if ((direction == UnitDirection.EAST && x >= _target.positionInMetres.x) || (direction == UnitDirection.WEST && x <= _target.positionInMetres.x)) {
         		 _hitGround = true;
         		 // Snaps to the ground line of its path so the ice sparks start on the ground.
         		 _positionInMetres.y = Unit.PATH_Y[_path];

@@ -22,8 +22,8 @@ public class UndeadRecuperationEffect : TickingUnitEffect {
 		
 		_healPerTick = 1;
 		// A full heal of 1 point per tick takes about 5 s: maxHealth 50 ticks every 0.1 s.
-		// numberOfTicks is never set here.
 		_tickInterval = 5f / target.maxHealth; // in seconds
+		numberOfTicks = int.MaxValue;
 	}
 	
 	public int healPerTick {

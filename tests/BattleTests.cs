@@ -112,4 +112,47 @@ public class BattleTests {
 		Assert.NotNull(villain.GetUnitEffect(UnitEffects.VAMPIRE_SUNLIGHT_EFFECT));
 		Assert.Equal(health - 10, villain.health);
 	}
+
+	[Fact]
+	public void CorruptedZombieHealsItselfOverTime() {
+		Level level = StartBattle(() => new MountainVillageLevel());
+		Unit zombie = new CorruptedZombie(level.battlefield);
+		zombie.SetInitialPositionInMetres(20);
+		level.battlefield.AddUnit(zombie);
+		zombie.health = zombie.maxHealth - 10;
+
+		Wait(1);
+		Assert.Equal(zombie.maxHealth, zombie.health);
+	}
+
+	[Fact]
+	public void WeightlessEscapeLeavesTheEvilUnitCountInTheRout() {
+		Level level = StartBattle(() => new RoutLevel());
+		// The first wave's first creep comes out at once, the next a second later.
+		Wait(0.1f);
+		Unit zombie = new Zombie(level.battlefield);
+		zombie.SetInitialPositionInMetres(-0.9f);
+		zombie.weight = 0;
+		level.battlefield.AddUnit(zombie);
+		int count = level.battlefield.evilUnitCount;
+
+		Wait(0.5f);
+		Assert.DoesNotContain(zombie, level.battlefield.unitList);
+		Assert.Equal(count, level.battlefield.evilUnitCount);
+	}
+
+	[Fact]
+	public void PoisonBasketPoisonsOnlyTheEvilUnitsInHeartOfDarkness() {
+		Level level = StartBattle(() => new HeartOfDarknessLevel());
+		Unit zombie = new Zombie(level.battlefield);
+		zombie.SetInitialPositionInMetres(12);
+		level.battlefield.AddUnit(zombie);
+		// The basket stands at 5.1, 2.3 metres, 64 pixels a metre.
+		Vector2 p = level.battlefield.LocalToGlobal(new Vector2(5.1f*64, (2.5f-2.3f)*64));
+		Run(string.Format(CultureInfo.InvariantCulture, "tap {0} {1}", p.x, p.y));
+
+		Wait(1);
+		Assert.NotNull(zombie.GetUnitEffect(UnitEffects.POISON));
+		Assert.Null(level.battlefield.heroUnit.GetUnitEffect(UnitEffects.POISON));
+	}
 }
