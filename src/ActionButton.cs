@@ -117,6 +117,7 @@ public abstract class ActionButton
         _levelIconSprite.x = -22;
         _levelIconSprite.y = 22;
         _labelsLayer.AddChild(_levelIconSprite);
+        level = _level;
 
         _levelIconHighlightSprite = new FSprite("star_highlight_14");
         _levelIconHighlightSprite.x = _levelIconSprite.x;
