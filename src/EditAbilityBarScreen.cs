@@ -379,7 +379,7 @@ public class EditAbilityBarScreen : BaseScreen, FMultiTouchableInterface
 			}
 		}
 		
-		if (_touchActionButton != null && touches[0].phase == TouchPhase.Ended)
+		if (_touchActionButton != null && (touches[0].phase == TouchPhase.Ended || touches[0].phase == TouchPhase.Canceled))
 		{
 			if (_isDraggingStarted)
 			{
@@ -390,7 +390,7 @@ public class EditAbilityBarScreen : BaseScreen, FMultiTouchableInterface
 			{
 				// A tap counts only if the release is still inside the button, which allows a
 				// small move within the dead zone.
-				if (_touchActionButton.button.IstouchInside(touches[0]))
+				if (touches[0].phase == TouchPhase.Ended && _touchActionButton.button.IstouchInside(touches[0]))
 				{
 					StringBuilder htmlBuilder = new StringBuilder();
 					htmlBuilder.Append("<pagelet name=\"title\" classname=\"HeadingPagelet\" label=\"");

@@ -237,6 +237,12 @@ public class GameFlowTests : System.IDisposable
         Assert.Equal((-192f, -128f), (taxCollector.x, taxCollector.y));
         Assert.Equal(-128f, _game.Find("button_swordsman").x);
 
+        // A drag the system cancels ends as a release there does.
+        _game.Do("down -192 -128", "move -96 -44", "move 0 40", "cancel 0 40", "wait 0.5");
+        taxCollector = _game.Find("button_tax_collector");
+        Assert.Equal((-192f, -54f), (taxCollector.x, taxCollector.y));
+        _game.Drag("button_tax_collector", -200, -128);
+
         // The battle's bar follows the saved one.
         _game.Tap("arrow_back");
         _game.Tap("Battle!");

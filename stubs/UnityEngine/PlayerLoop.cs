@@ -4,6 +4,7 @@
 //   tap X Y              a finger down at (X, Y) for one frame, then up for one frame
 //   down X Y, move X Y, up X Y    one frame each with phase Began, Moved, Ended; between them the
 //                        finger stays down (Stationary)
+//   cancel X Y           one frame with phase Canceled: the system takes the touch away
 //   key NAME             Escape or Menu, seen by Input.GetKeyDown for one frame
 //   wait SECONDS         that many seconds of frames
 //   screen               prints what the stage shows (PlayerLoopScreen.cs)
@@ -118,6 +119,9 @@ namespace UnityEngine
                 case "up" when TryParsePoint(words, out point):
                     TouchFrame(point, TouchPhase.Ended);
                     break;
+                case "cancel" when TryParsePoint(words, out point):
+                    TouchFrame(point, TouchPhase.Canceled);
+                    break;
                 case "key" when words.Length == 2 && Enum.TryParse(words[1], out key):
                     Input.keyDown = key;
                     Frame();
@@ -156,7 +160,7 @@ namespace UnityEngine
         {
             Vector2 position = new Vector2(stagePoint.x + Screen.width / 2f, stagePoint.y + Screen.height / 2f);
             Vector2 delta = phase == TouchPhase.Began ? Vector2.zero : position - _fingerPosition;
-            _isFingerDown = phase != TouchPhase.Ended;
+            _isFingerDown = phase != TouchPhase.Ended && phase != TouchPhase.Canceled;
             _fingerPosition = position;
             Input.touches = new[] { NewTouch(position, delta, phase) };
             Frame();
