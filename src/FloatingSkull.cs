@@ -67,8 +67,8 @@ public class FloatingSkull : ProjectileUnit
 		maximumAttackRange = 4f;
 		damage = 4;
 		maxHealth = 30;
-		// Health is set directly here as well as maxHealth. SetRank changes only maxHealth, so a
-		// ranked skull may start with health still at 30.
+		// Health is set directly here as well as maxHealth. SetRank scales maxHealth and resets
+		// health to match it.
 		health = 30;
 		speed = 1f;
 		attackType = UnitAttackType.FIREBALL;
