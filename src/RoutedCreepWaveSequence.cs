@@ -101,10 +101,10 @@ public class RoutedCreepWaveSequence : DefaultCreepWaveSequence {
 	}
 
 	/// <summary>
-	/// This method and the two after it are declared virtual rather than override, so they hide the
-	/// base methods. The base sequence never calls them, so those waves get no fear effect.
+	/// This method and the two after it override the base methods, so those waves also get the
+	/// fear effect.
 	/// </summary>
-	virtual protected void CreateCorruptedZombieWave(CreepWave creepWave, int difficulty) {
+	override protected void CreateCorruptedZombieWave(CreepWave creepWave, int difficulty) {
 		base.CreateCorruptedZombieWave(creepWave, difficulty);
 		for (int i = 0; i < creepWave.unitList.Count; i++) {
 			if (i % 2 == 0) {
@@ -113,7 +113,7 @@ public class RoutedCreepWaveSequence : DefaultCreepWaveSequence {
 		}
 	}
 
-	virtual protected void CreateSkeletonAssassinWave(CreepWave creepWave, int difficulty) {
+	override protected void CreateSkeletonAssassinWave(CreepWave creepWave, int difficulty) {
 		base.CreateSkeletonAssassinWave(creepWave, difficulty);
 		for (int i = 0; i < creepWave.unitList.Count; i++) {
 			if (i % 2 == 0) {
@@ -122,7 +122,7 @@ public class RoutedCreepWaveSequence : DefaultCreepWaveSequence {
 		}
 	}
 
-	virtual protected void CreatePhantomWave(CreepWave creepWave, int difficulty) {
+	override protected void CreatePhantomWave(CreepWave creepWave, int difficulty) {
 		base.CreatePhantomWave(creepWave, difficulty);
 		for (int i = 0; i < creepWave.unitList.Count; i++) {
 			if (i % 2 == 0) {
