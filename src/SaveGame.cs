@@ -195,9 +195,10 @@ public class SaveGame : PlayerPrefsSerializable {
 	public void Init(int hero) {
 		this.hero = hero;
 
-		// _actionLevelList is not cleared here while _actionList is, so calling Init on a slot
-		// that already has actions leaves the two lists with different lengths.
+		// _actionLevelList is cleared together with _actionList, so calling Init on a slot
+		// that already has actions keeps the two lists the same length.
 		_actionList.Clear();
+		_actionLevelList.Clear();
 		_currentActionBarList.Clear();
 
 		switch(hero) {
