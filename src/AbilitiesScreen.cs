@@ -310,7 +310,7 @@ public class AbilitiesScreen : BaseScreen, FMultiTouchableInterface
         }
 
         // End: Dropping or showing info.
-        if ((_touchActionButton != null) && (touches[0].phase == TouchPhase.Ended))
+        if ((_touchActionButton != null) && (touches[0].phase == TouchPhase.Ended || touches[0].phase == TouchPhase.Canceled))
         {
             if (_isDraggingStarted)
             {
@@ -320,7 +320,7 @@ public class AbilitiesScreen : BaseScreen, FMultiTouchableInterface
             else
             {
                 // A tap opens info only if the finger is still over the button when it lifts.
-                if (_touchActionButton.button.IstouchInside(touches[0]))
+                if (touches[0].phase == TouchPhase.Ended && _touchActionButton.button.IstouchInside(touches[0]))
                 {
                     // Prepare UI dialog content.
                     StringBuilder sb = new StringBuilder();

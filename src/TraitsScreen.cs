@@ -330,7 +330,7 @@ public class TraitsScreen : BaseScreen, FMultiTouchableInterface
 		}
 
 		//Touch ended
-		if(_touchTraitButton != null && touches[0].phase == TouchPhase.Ended)
+		if(_touchTraitButton != null && (touches[0].phase == TouchPhase.Ended || touches[0].phase == TouchPhase.Canceled))
 		{
 			//User was dragging
 			if(_isDraggingStarted)
@@ -338,7 +338,7 @@ public class TraitsScreen : BaseScreen, FMultiTouchableInterface
 				HandleDrop();
 			}
 			//Touch was a tap
-			else if(_touchTraitButton.IstouchInside(touches[0]))
+			else if(touches[0].phase == TouchPhase.Ended && _touchTraitButton.IstouchInside(touches[0]))
 			{
 				StringBuilder sb = new StringBuilder();
 				sb.Append("<pagelet name=\"title\" classname=\"HeadingPagelet\" label=\"");
