@@ -55,25 +55,25 @@ public class DustParticleManager : FutileParticleManager
 	{
 		// Speed varies from half to one and a half times baseSpeed, so a baseSpeed of 10 gives 5
 		// to 15.
-		float num = UnityEngine.Random.Range(0.5f, 1.5f) * baseSpeed;
-		float f = UnityEngine.Random.Range(0f, 6.28318548f);
-		float num2 = Mathf.Sin(f) * num;
+		float speed = UnityEngine.Random.Range(0.5f, 1.5f) * baseSpeed;
+		float angle = UnityEngine.Random.Range(0f, 6.28318548f);
+		float velocityX = Mathf.Sin(angle) * speed;
 		// Leftward and downward components are halved, so dust spreads more to the right and
 		// upward than the other way.
-		if (num2 < 0f)
+		if (velocityX < 0f)
 		{
-			num2 *= 0.5f;
+			velocityX *= 0.5f;
 		}
-		float num3 = Mathf.Cos(f) * num;
-		if (num3 < 0f)
+		float velocityY = Mathf.Cos(angle) * speed;
+		if (velocityY < 0f)
 		{
-			num3 *= 0.5f;
+			velocityY *= 0.5f;
 		}
 		// The cast holds only because CreateNewParticle builds FadingFSpriteAnimatorParticle;
 		// changing one without the other throws InvalidCastException.
 		FadingFSpriteAnimatorParticle fadingFSpriteAnimatorParticle = (FadingFSpriteAnimatorParticle)this.GetParticle();
 		fadingFSpriteAnimatorParticle.SetPosition(x, y);
-		fadingFSpriteAnimatorParticle.SetVelocity(num2, num3);
+		fadingFSpriteAnimatorParticle.SetVelocity(velocityX, velocityY);
 		fadingFSpriteAnimatorParticle.SetMaxAge(UnityEngine.Random.Range(1.5f, 3f));
 		fadingFSpriteAnimatorParticle.SetForce(0f, -25f);
 		// Caps opacity at 0.8 so the fading sprite never reaches full opacity.

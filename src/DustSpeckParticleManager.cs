@@ -36,23 +36,23 @@ public class DustSpeckParticleManager : FutileParticleManager
 	{
 		// A baseSpeed of 10 gives a speed between 5 and 15 in a random direction over the full
 		// circle.
-		float num = UnityEngine.Random.Range(0.5f, 1.5f) * baseSpeed;
-		float f = UnityEngine.Random.Range(0f, 6.28318548f);
-		float num2 = Mathf.Sin(f) * num;
+		float speed = UnityEngine.Random.Range(0.5f, 1.5f) * baseSpeed;
+		float angle = UnityEngine.Random.Range(0f, 6.28318548f);
+		float velocityX = Mathf.Sin(angle) * speed;
 		// Halving negative components skews the spread toward positive x and y.
-		if (num2 < 0f)
+		if (velocityX < 0f)
 		{
-			num2 *= 0.5f;
+			velocityX *= 0.5f;
 		}
-		float num3 = Mathf.Cos(f) * num;
-		if (num3 < 0f)
+		float velocityY = Mathf.Cos(angle) * speed;
+		if (velocityY < 0f)
 		{
-			num3 *= 0.5f;
+			velocityY *= 0.5f;
 		}
 		// The cast depends on CreateNewParticle returning FadingFSpriteParticle.
 		FadingFSpriteParticle fadingFSpriteParticle = (FadingFSpriteParticle)this.GetParticle();
 		fadingFSpriteParticle.SetPosition(x, y);
-		fadingFSpriteParticle.SetVelocity(num2, num3);
+		fadingFSpriteParticle.SetVelocity(velocityX, velocityY);
 		fadingFSpriteParticle.SetMaxAge(UnityEngine.Random.Range(1.5f, 3f));
 		fadingFSpriteParticle.SetForce(0f, -25f);
 		fadingFSpriteParticle.maxAlpha = 0.8f;

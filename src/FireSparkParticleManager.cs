@@ -34,14 +34,14 @@ public class FireSparkParticleManager : FutileParticleManager
 
 	public FireSparkParticle AddSpark(float x, float y, float baseSpeed)
 	{
-		float num = UnityEngine.Random.Range(0.5f, 1.5f) * baseSpeed;
+		float speed = UnityEngine.Random.Range(0.5f, 1.5f) * baseSpeed;
 		// An angle within plus or minus 0.1 radians of zero keeps the spark heading almost
 		// straight up, since cos gives the y component.
-		float num2 = UnityEngine.Random.Range(-0.1f, 0.1f);
+		float angle = UnityEngine.Random.Range(-0.1f, 0.1f);
 		FireSparkParticle fireSparkParticle = (FireSparkParticle)this.GetParticle();
 		fireSparkParticle.SetPosition(x, y);
 		// Sin is used for x and cos for y, so angle 0 points up, not right.
-		fireSparkParticle.SetVelocity(Mathf.Sin(num2) * num, Mathf.Cos(num2) * num);
+		fireSparkParticle.SetVelocity(Mathf.Sin(angle) * speed, Mathf.Cos(angle) * speed);
 		fireSparkParticle.SetMaxAge(UnityEngine.Random.Range(1f, 2f));
 		fireSparkParticle.SetForce(0f, -25f);
 		fireSparkParticle.Show(this);
@@ -59,19 +59,19 @@ public class FireSparkParticleManager : FutileParticleManager
 	{
 		for (int i = 0; i < count; i++)
 		{
-			float num = x + UnityEngine.Random.Range(-delta, delta);
-			float num2 = y + UnityEngine.Random.Range(-delta, delta);
-			float num3 = UnityEngine.Random.Range(0.5f, 1.5f) * baseSpeed;
-			float num4 = UnityEngine.Random.Range(0f, 6.28318548f);
+			float x2 = x + UnityEngine.Random.Range(-delta, delta);
+			float y2 = y + UnityEngine.Random.Range(-delta, delta);
+			float speed = UnityEngine.Random.Range(0.5f, 1.5f) * baseSpeed;
+			float angle = UnityEngine.Random.Range(0f, 6.28318548f);
 			// Between pi/2 and 3pi/2 the cos term is negative, so downward-moving sparks are
 			// slowed to a fifth of their speed when gravity is on.
-			if (applyGravity && num4 > 1.57079637f && num4 < 4.712389f)
+			if (applyGravity && angle > 1.57079637f && angle < 4.712389f)
 			{
-				num3 *= 0.2f;
+				speed *= 0.2f;
 			}
 			FireSparkParticle fireSparkParticle = (FireSparkParticle)this.GetParticle();
-			fireSparkParticle.SetPosition(num, num2);
-			fireSparkParticle.SetVelocity(Mathf.Sin(num4) * num3, Mathf.Cos(num4) * num3);
+			fireSparkParticle.SetPosition(x2, y2);
+			fireSparkParticle.SetVelocity(Mathf.Sin(angle) * speed, Mathf.Cos(angle) * speed);
 			fireSparkParticle.SetMaxAge(UnityEngine.Random.Range(1f, 2f));
 			if (applyGravity)
 			{

@@ -36,17 +36,17 @@ public class MagicSparkParticleManager : FutileParticleManager
 	public void AddSpout(float x, float y, float delta)
 	{
 		// Integer range, so 20 to 29 particles per spout.
-		int num = UnityEngine.Random.Range(20, 30);
-		for (int i = 0; i < num; i++)
+		int count = UnityEngine.Random.Range(20, 30);
+		for (int i = 0; i < count; i++)
 		{
 			// Keeps the direction within about 14 degrees of straight up.
-			float f = UnityEngine.Random.Range(-0.25f, 0.25f);
-			float num2 = UnityEngine.Random.Range(20f, 60f);
+			float angle = UnityEngine.Random.Range(-0.25f, 0.25f);
+			float speed = UnityEngine.Random.Range(20f, 60f);
 			float x2 = x + UnityEngine.Random.Range(-delta, delta);
 			float y2 = y + UnityEngine.Random.Range(-delta, delta);
 			FutileParticle particle = this.GetParticle();
 			particle.SetPosition(x2, y2);
-			particle.SetVelocity(Mathf.Sin(f) * num2, Mathf.Cos(f) * num2);
+			particle.SetVelocity(Mathf.Sin(angle) * speed, Mathf.Cos(angle) * speed);
 			particle.SetMaxAge(UnityEngine.Random.Range(2f, 4f));
 			// Lighter downward pull than the -25 used for explosions, so spout sparks rise higher
 			// and linger.
@@ -66,19 +66,19 @@ public class MagicSparkParticleManager : FutileParticleManager
 	{
 		for (int i = 0; i < count; i++)
 		{
-			float num = x + UnityEngine.Random.Range(-delta, delta);
-			float num2 = y + UnityEngine.Random.Range(-delta, delta);
-			float num3 = UnityEngine.Random.Range(0.5f, 1.5f) * baseSpeed;
-			float num4 = UnityEngine.Random.Range(0f, 6.28318548f);
+			float x2 = x + UnityEngine.Random.Range(-delta, delta);
+			float y2 = y + UnityEngine.Random.Range(-delta, delta);
+			float speed = UnityEngine.Random.Range(0.5f, 1.5f) * baseSpeed;
+			float angle = UnityEngine.Random.Range(0f, 6.28318548f);
 			// Downward-moving sparks are cut to a fifth of their speed so gravity-bound bursts
 			// stay mostly above the origin.
-			if (applyGravity && num4 > 1.57079637f && num4 < 4.712389f)
+			if (applyGravity && angle > 1.57079637f && angle < 4.712389f)
 			{
-				num3 *= 0.2f;
+				speed *= 0.2f;
 			}
 			FutileParticle particle = this.GetParticle();
-			particle.SetPosition(num, num2);
-			particle.SetVelocity(Mathf.Sin(num4) * num3, Mathf.Cos(num4) * num3);
+			particle.SetPosition(x2, y2);
+			particle.SetVelocity(Mathf.Sin(angle) * speed, Mathf.Cos(angle) * speed);
 			particle.SetMaxAge(UnityEngine.Random.Range(1f, 2f));
 			if (applyGravity)
 			{

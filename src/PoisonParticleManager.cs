@@ -41,14 +41,14 @@ public class PoisonParticleManager : FutileParticleManager
 		{
 			// One random factor sets both speed and lifetime, so faster particles live longer; a
 			// factor of 3 gives three times baseSpeed and 6 s.
-			float num = UnityEngine.Random.Range(0.25f, 3f);
-			float num2 = num * baseSpeed;
+			float factor = UnityEngine.Random.Range(0.25f, 3f);
+			float speed = factor * baseSpeed;
 			// About plus or minus 57 degrees around straight up.
-			float f = UnityEngine.Random.Range(-1f, 1f);
+			float angle = UnityEngine.Random.Range(-1f, 1f);
 			FutileParticle particle = this.GetParticle();
 			particle.SetPosition(x, y);
-			particle.SetVelocity(Mathf.Sin(f) * num2, Mathf.Cos(f) * num2);
-			particle.SetMaxAge(num * 2f);
+			particle.SetVelocity(Mathf.Sin(angle) * speed, Mathf.Cos(angle) * speed);
+			particle.SetMaxAge(factor * 2f);
 			particle.SetForce(0f, -10f);
 			particle.Show(this);
 		}
@@ -58,12 +58,12 @@ public class PoisonParticleManager : FutileParticleManager
 	{
 		for (int i = 0; i < count; i++)
 		{
-			float num = UnityEngine.Random.Range(0.5f, 1.5f) * baseSpeed;
+			float speed = UnityEngine.Random.Range(0.5f, 1.5f) * baseSpeed;
 			// Covers the full circle, so a puff spreads in every direction from one point.
-			float f = UnityEngine.Random.Range(-3.14159274f, 3.14159274f);
+			float angle = UnityEngine.Random.Range(-3.14159274f, 3.14159274f);
 			FutileParticle particle = this.GetParticle();
 			particle.SetPosition(x, y);
-			particle.SetVelocity(Mathf.Sin(f) * num, Mathf.Cos(f) * num);
+			particle.SetVelocity(Mathf.Sin(angle) * speed, Mathf.Cos(angle) * speed);
 			particle.SetMaxAge(UnityEngine.Random.Range(1.5f, 3f));
 			particle.SetForce(0f, -10f);
 			particle.Show(this);

@@ -37,12 +37,12 @@ public class SmokeParticleManager : FutileParticleManager
 
 	public SmokeParticle AddSmoke(float x, float y, float baseSpeed)
 	{
-		float num = UnityEngine.Random.Range(0.5f, 1.5f) * baseSpeed;
+		float speed = UnityEngine.Random.Range(0.5f, 1.5f) * baseSpeed;
 		// Any direction over the full circle; the upward force makes the smoke rise afterward.
-		float f = UnityEngine.Random.Range(0f, 6.28318548f);
+		float angle = UnityEngine.Random.Range(0f, 6.28318548f);
 		SmokeParticle smokeParticle = (SmokeParticle)this.GetParticle();
 		smokeParticle.SetPosition(x, y);
-		smokeParticle.SetVelocity(Mathf.Sin(f) * num, Mathf.Cos(f) * num);
+		smokeParticle.SetVelocity(Mathf.Sin(angle) * speed, Mathf.Cos(angle) * speed);
 		smokeParticle.SetMaxAge(UnityEngine.Random.Range(1f, 2f));
 		smokeParticle.SetForce(0f, 25f);
 		smokeParticle.Show(this);
@@ -64,11 +64,11 @@ public class SmokeParticleManager : FutileParticleManager
 		centreAngle /= Vector2Utils.RADIANS_TO_DEGREES;
 		for (int i = 0; i < count; i++)
 		{
-			float f = UnityEngine.Random.Range(-deltaAngle, deltaAngle) + centreAngle;
-			float num = UnityEngine.Random.Range(0.5f, 1.5f) * baseSpeed;
+			float angle = UnityEngine.Random.Range(-deltaAngle, deltaAngle) + centreAngle;
+			float speed = UnityEngine.Random.Range(0.5f, 1.5f) * baseSpeed;
 			SmokeParticle smokeParticle = (SmokeParticle)this.GetParticle();
 			smokeParticle.SetPosition(x, y);
-			smokeParticle.SetVelocity(Mathf.Sin(f) * num, Mathf.Cos(f) * num);
+			smokeParticle.SetVelocity(Mathf.Sin(angle) * speed, Mathf.Cos(angle) * speed);
 			// Lifetime is half to one and a half times baseAge.
 			smokeParticle.SetMaxAge(UnityEngine.Random.Range(0.5f, 1.5f) * baseAge);
 			smokeParticle.SetForce(0f, 25f);
@@ -79,22 +79,22 @@ public class SmokeParticleManager : FutileParticleManager
 	public void AddCannonDischarge(float x, float y, float baseSpeed, float baseAge, float centreAngle, float deltaAngle)
 	{
 		// Integer range, 20 to 29 particles.
-		int num = UnityEngine.Random.Range(20, 30);
+		int count = UnityEngine.Random.Range(20, 30);
 		deltaAngle /= Vector2Utils.RADIANS_TO_DEGREES;
 		centreAngle /= Vector2Utils.RADIANS_TO_DEGREES;
-		for (int i = 0; i < num; i++)
+		for (int i = 0; i < count; i++)
 		{
 			// One factor scales both speed and sideways drift, so faster puffs are pushed harder
 			// toward negative x.
-			float num2 = UnityEngine.Random.Range(0.1f, 1.5f);
-			float f = UnityEngine.Random.Range(-deltaAngle, deltaAngle) + centreAngle;
-			float num3 = num2 * baseSpeed;
+			float speedFactor = UnityEngine.Random.Range(0.1f, 1.5f);
+			float angle = UnityEngine.Random.Range(-deltaAngle, deltaAngle) + centreAngle;
+			float speed = speedFactor * baseSpeed;
 			SmokeParticle smokeParticle = (SmokeParticle)this.GetParticle();
 			smokeParticle.SetPosition(x, y);
-			smokeParticle.SetVelocity(Mathf.Sin(f) * num3, Mathf.Cos(f) * num3);
+			smokeParticle.SetVelocity(Mathf.Sin(angle) * speed, Mathf.Cos(angle) * speed);
 			smokeParticle.SetMaxAge(UnityEngine.Random.Range(0.25f, 2f) * baseAge);
 			// With a factor of 1.5 the x force is -75; with 0.1 it is -5.
-			smokeParticle.SetForce(-25f * num2 * 2f, 25f);
+			smokeParticle.SetForce(-25f * speedFactor * 2f, 25f);
 			smokeParticle.Show(this);
 		}
 	}
