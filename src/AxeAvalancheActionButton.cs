@@ -74,19 +74,19 @@ public class AxeAvalancheActionButton : ActionButton {
 			if (!actionButtonBar.battlefield.unitList[i].isDead && actionButtonBar.battlefield.unitList[i].isAttackable && actionButtonBar.battlefield.unitList[i].side != UnitAllegiance.GOOD)
 			{
 				shooter.SetPositionInMetres(UnityEngine.Random.Range(-11f, -6f), UnityEngine.Random.Range(-4f, -1f));
-					TowerAxeProjectile arrow = new TowerAxeProjectile(actionButtonBar.battlefield, shooter, actionButtonBar.battlefield.unitList[i]);
+					TowerAxeProjectile axe = new TowerAxeProjectile(actionButtonBar.battlefield, shooter, actionButtonBar.battlefield.unitList[i]);
 				// Stun is 1 second at level 0 and 2 seconds from level 1 on; the level 2 upgrade
 				// only shortens the recharge.
 				if (level >= 1)
 				{
-					arrow.stunTime = 2.0f;
+					axe.stunTime = 2.0f;
 				}
 				else
 				{
-					arrow.stunTime = 1.0f;
+					axe.stunTime = 1.0f;
 				}
 					
-					actionButtonBar.battlefield.AddProjectile(arrow);
+					actionButtonBar.battlefield.AddProjectile(axe);
 			}
 		}
 		

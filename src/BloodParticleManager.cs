@@ -505,9 +505,9 @@ public class BloodParticleManager : FContainer {
 	}
 
 	public void AddIceSparkExplosion (UnitAllegiance side, float xMetres, float yMetres) {
-		int numberOfSvrparkParticles = UnityEngine.Random.Range(8, 11);
+		int numberOfSparkParticles = UnityEngine.Random.Range(8, 11);
 
-		for (int i=0; i<numberOfSvrparkParticles; i++) {
+		for (int i=0; i<numberOfSparkParticles; i++) {
 			float x = (xMetres*64) + UnityEngine.Random.Range(-4f, 4f);
 			float y = ((2.5f-yMetres)*64) + UnityEngine.Random.Range(-4f, 4f);
 

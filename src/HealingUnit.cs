@@ -244,21 +244,19 @@ public class HealingUnit : Unit
 	}
 	protected bool IsCurrentAttackTargetValid()
 	{
-		bool valid = true;
-		// The flag below is true when the target is NOT usable, so the method returns its
-		// negation.
+		bool invalid = true;
 		if (_state == UnitState.SPECIAL)
 		{
 			// A healing target stops being valid once it is back at full health.
-			valid = attackTarget == null || attackTarget.isDead || !attackTarget.isAttackable 
+			invalid = attackTarget == null || attackTarget.isDead || !attackTarget.isAttackable 
 				|| !TargetInHealRange(attackTarget) || attackTarget.health == attackTarget.maxHealth;
 		}
 		else
 		{
-			valid = attackTarget == null || attackTarget.isDead || !attackTarget.isAttackable 
+			invalid = attackTarget == null || attackTarget.isDead || !attackTarget.isAttackable 
 				|| !TargetInRange(attackTarget);
 		}
-		return !valid;
+		return !invalid;
 	}
 	protected void startAttack()
 	{

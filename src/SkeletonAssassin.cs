@@ -14,7 +14,7 @@ public class SkeletonAssassin : Skeleton
 	/// </summary>
 	override public bool SelectTarget()
 	{
-		bool enabled = false;
+		bool didAttack = false;
 
 		bool canAttack = true;
 		int n = unitEffectList.Count;
@@ -38,11 +38,11 @@ public class SkeletonAssassin : Skeleton
 				{
 					state = UnitState.ATTACKING;
 					attackTarget = targetHero;
-					enabled = true;
+					didAttack = true;
 				}
 			}
 		}
 
-		return enabled;
+		return didAttack;
 	}
 }

@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /**
- * Metrior going down shoot.
+ * Tower iceball projectile.
  */
 public class TowerIceballProjectile : IceballProjectile
 {
