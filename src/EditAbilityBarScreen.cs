@@ -12,8 +12,7 @@ public class EditAbilityBarScreen : BaseScreen, FMultiTouchableInterface
 	protected const float TWEEN_DURATION = 0.2f;
 	
 	/// <summary>
-	/// Distance in local units a touch must move before a press turns into a drag. It is also
-	/// reused as a vertical offset for the ability grid.
+	/// Distance in local units a touch must move before a press turns into a drag.
 	/// </summary>
 	protected const float DRAG_DEAD_ZONE_SIZE = 10.0f;
 	
@@ -122,7 +121,7 @@ public class EditAbilityBarScreen : BaseScreen, FMultiTouchableInterface
 					float x = -192f + (j * 64f);
 					// Rows land at y = 74, 10 and -54, all above -96, so grid buttons are never
 					// mistaken for bar buttons.
-					float y = DRAG_DEAD_ZONE_SIZE + (64f - (k * 64f));
+					float y = 10f + (64f - (k * 64f));
 					actionButton.container.x = (x);
 					actionButton.container.y = (y);
 					_actionButtonLayer.AddChild(actionButton.container);

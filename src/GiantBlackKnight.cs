@@ -21,8 +21,7 @@ public class GiantBlackKnight : BlackKnight
 		damage = 20;
 		hittingDelay = 1.0f;              
 		maxHealth = 1000;        
-		// Speed reuses the scale constant, so it is 1.4.
-		speed = SCALE;		// BIG GUY. MUST BE FASTER.
+		speed = 1.4f;		// BIG GUY. MUST BE FASTER.
 		attackType = UnitAttackType.BLADED;
 		path = 0;
 		isFearable = false;

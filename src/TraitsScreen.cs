@@ -95,9 +95,8 @@ public class TraitsScreen : BaseScreen, FMultiTouchableInterface
 				if(trait != null)
 				{
 					float xPosition = -192f + col * 64f;
-					// Rows sit at y = 74, 10 and -54, shifted up by the 10 held in
-					// DRAG_DEAD_ZONE_SIZE.
-					float yPosition = DRAG_DEAD_ZONE_SIZE + (64f - row * 64f);
+					// Rows sit at y = 74, 10 and -54.
+					float yPosition = 10f + (64f - row * 64f);
 					
 					FSprite traitSlotSprite = new FSprite(trait.iconElementName + "_disabled");
 					traitSlotSprite.x = xPosition;

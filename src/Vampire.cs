@@ -85,9 +85,7 @@ public class Vampire : Unit
 		direction = UnitDirection.WEST;
 		side = UnitAllegiance.EVIL;
 		
-		// The melee reach reuses the bite delay value, so both are 0.6; changing BITING_DELAY also
-		// changes how far the regular attack reaches.
-		maximumAttackRange = BITING_DELAY;
+		maximumAttackRange = 0.6f;
 		damage = 10;
 		hittingDelay = 0.9f;
 		
