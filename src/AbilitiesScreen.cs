@@ -65,7 +65,7 @@ public class AbilitiesScreen : BaseScreen, FMultiTouchableInterface
         for (int i = 0; i < SaveGame.REPUTATION_LEVEL_COUNT + 1; i++)
         {
             FSprite chainmailSprite = new FSprite("bg_chainmail");
-            chainmailSprite.x = -256.0f + ((float)i * 64.0f) + 32.0f;
+            chainmailSprite.x = -256.0f + (i * 64.0f) + 32.0f;
  
             AddChild(chainmailSprite);
         }

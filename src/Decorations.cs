@@ -100,7 +100,6 @@ public class Decorations
 	public static Decoration GetBlacksmith()
 	{
 		// The blacksmith plays through a sporadic repeating animator with arguments 0 and 1.
-		FSpriteAnimatorDecoration blackSmithDecoration = new FSpriteAnimatorDecoration(new SporadicRepeatingFSpriteAnimator(BLACKSMITH_ANIMATION, 0.0f, 1.0f));
-		return blackSmithDecoration;
+		return new FSpriteAnimatorDecoration(new SporadicRepeatingFSpriteAnimator(BLACKSMITH_ANIMATION, 0.0f, 1.0f));
 	}
 }

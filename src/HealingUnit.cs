@@ -183,7 +183,7 @@ public class HealingUnit : Unit
 		bool targetSelected = false;
 		for (int i = 0; i < _battlefield.unitList.Count; i++)
 		{
-			Unit next = (Unit) _battlefield.unitList[i];
+			Unit next = _battlefield.unitList[i];
 			if (next != this && next.isAttackable)
 			{
 				// Only living, wounded allies that can be healed qualify; allies at full health

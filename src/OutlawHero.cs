@@ -107,7 +107,7 @@ public class OutlawHero : ProjectileUnit
 		if (_isUsingPoisonArrows)
 		{
 			// The 4 is given to PoisonArrowProjectile; what it means is set inside that class.
-			return new PoisonArrowProjectile(battlefield, (Unit)this, 4);
+			return new PoisonArrowProjectile(battlefield, this, 4);
 		}
 		return new ArrowProjectile(battlefield, this);
 	}

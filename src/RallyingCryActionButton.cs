@@ -52,7 +52,7 @@ public class RallyingCryActionButton : ActionButton
         if (level > 0) duration = 7.5f;
         // Apply all effects to friendly units
         for (int i = 0; i < this.actionButtonBar.battlefield.unitList.Count; i++) {
-            Unit unit = (Unit)this.actionButtonBar.battlefield.unitList[i];
+            Unit unit = this.actionButtonBar.battlefield.unitList[i];
             if (!unit.isDead && unit.side == UnitAllegiance.GOOD) {
                 // The 2f is the same strength at every level; only the duration changes with
                 // upgrades.

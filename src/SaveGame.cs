@@ -256,16 +256,16 @@ public class SaveGame : PlayerPrefsSerializable {
 			case HERO_WARLORD:
 				// The integer overload of Random.Range excludes the maximum, so the index stays
 				// within 0..Length-1.
-				_heroName = WARLORD_NAMES[(int)(UnityEngine.Random.Range(0, WARLORD_NAMES.Length))];
+				_heroName = WARLORD_NAMES[UnityEngine.Random.Range(0, WARLORD_NAMES.Length)];
 				break;
 			case HERO_SHIELDMAIDEN:
-				_heroName = SHIELDMAIDEN_NAMES[(int)(UnityEngine.Random.Range(0, SHIELDMAIDEN_NAMES.Length))];
+				_heroName = SHIELDMAIDEN_NAMES[UnityEngine.Random.Range(0, SHIELDMAIDEN_NAMES.Length)];
 				break;
 			case HERO_CHAPLAIN:
-				_heroName = CHAPLAIN_NAMES[(int)(UnityEngine.Random.Range(0, CHAPLAIN_NAMES.Length))];
+				_heroName = CHAPLAIN_NAMES[UnityEngine.Random.Range(0, CHAPLAIN_NAMES.Length)];
 				break;
 			case HERO_OUTLAW:
-				_heroName = OUTLAW_NAMES[(int)(UnityEngine.Random.Range(0, OUTLAW_NAMES.Length))];
+				_heroName = OUTLAW_NAMES[UnityEngine.Random.Range(0, OUTLAW_NAMES.Length)];
 				break;
 		}
 

@@ -19,9 +19,8 @@ public class TwinkleParticleManager : FutileParticleManager
 
 	public void AddTwinkle(float x, float y)
 	{
-		FutileParticle particle = this.GetParticle();
 		// The cast depends on CreateNewParticle returning TwinkleParticle.
-		TwinkleParticle twinkleParticle = (TwinkleParticle)particle;
+		TwinkleParticle twinkleParticle = (TwinkleParticle)this.GetParticle();
 		twinkleParticle.SetPosition(x, y);
 		// Lifetime equals one full animation pass, so the twinkle disappears after its last frame;
 		// no velocity or force is set.

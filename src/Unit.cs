@@ -808,10 +808,10 @@ public abstract class Unit
         }
         else
         {
-            _unitEffectAdditiveColor = new Color(totalRedAdditiveColor / (float) numberOfNonZeroAdditiveColors,
-                                                totalGreenAdditiveColor / (float) numberOfNonZeroAdditiveColors,
-                                                totalBlueAdditiveColor / (float) numberOfNonZeroAdditiveColors,
-                                                totalAlphaAdditiveColor / (float) numberOfNonZeroAdditiveColors);
+            _unitEffectAdditiveColor = new Color(totalRedAdditiveColor / numberOfNonZeroAdditiveColors,
+                                                totalGreenAdditiveColor / numberOfNonZeroAdditiveColors,
+                                                totalBlueAdditiveColor / numberOfNonZeroAdditiveColors,
+                                                totalAlphaAdditiveColor / numberOfNonZeroAdditiveColors);
         }
     }
 

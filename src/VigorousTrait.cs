@@ -40,7 +40,7 @@ public class VigorousTrait : Trait
 	public override void Update(float seconds)
 	{
 		// Apply heal.
-		float amount = (float)_owner.maxHealth / 100.0f;
+		float amount = _owner.maxHealth / 100.0f;
 		// Fractional heal accumulates across frames. At 150 max health the rate is 1.5 per second,
 		// so a 0.5-second frame adds 0.75 and heals nothing until the total reaches 1.
 		_healAmount += amount * seconds;

@@ -50,7 +50,7 @@ public class WarCryActionButton : ActionButton
         if (level > 0) duration = 5f;
         // Apply all effects to evil units
         for (int i = 0; i < this.actionButtonBar.battlefield.unitList.Count; i++) {
-            Unit unit = (Unit)this.actionButtonBar.battlefield.unitList[i];
+            Unit unit = this.actionButtonBar.battlefield.unitList[i];
             // Only EVIL units are stunned, and there is no attackable check, so any other side is
             // left alone.
             if (!unit.isDead && unit.side == UnitAllegiance.EVIL) {
