@@ -9,7 +9,7 @@ public const string DESCRIPTION = "<p>Immune to bleeding and poison.</p>";
 public
 BloodlessTrait( Unit owner = null ) : base( owner )
 {
-id = 23;
+id = Traits.BLOODLESS;
 name = NAME;
 description = DESCRIPTION;
 }

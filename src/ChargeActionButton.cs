@@ -38,7 +38,7 @@ public class ChargeActionButton : ActionButton
 
 	public override void Init()
 	{
-		id = 7;
+		id = ActionButtons.CHARGE;
 		name = "Charge!";
 		goldCost = 0;
 		buttonElementName = "button_charge";

@@ -11,7 +11,7 @@ protected float _applyAuraCountdown = 2;
 public 
 ColdEffectAuraTrait( Unit owner = null ) : base( owner )
 {
-id = 25;
+id = Traits.COLD_AURA;
 name = NAME;
 description = DESCRIPTION;
 }

@@ -29,7 +29,7 @@ public class ConscriptionActionButton : ActionButton
 
 	public override void Init()
 	{
-		id = 9;
+		id = ActionButtons.CONSCRIPTION;
 		name = "Conscription";
 		goldCost = 0;
 		buttonElementName = "button_conscription";

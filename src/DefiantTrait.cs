@@ -9,7 +9,7 @@ public const string DESCRIPTION = "<p>Boosts speed by 50% when health falls belo
 public
 DefiantTrait( Unit owner = null ) : base( owner )
 {
-id = 19;
+id = Traits.DEFIANT;
 name = NAME;
 description = DESCRIPTION;
 iconElementName = "button_defiant";

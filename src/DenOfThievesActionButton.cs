@@ -26,7 +26,7 @@ public class DenOfThievesActionButton : ActionButton
 
 	public override void Init()
 	{
-		id = 34;
+		id = ActionButtons.DEN_OF_THIEVES;
 		name = "Den of Thieves";
 		buttonElementName = "button_den_of_thieves";
 		maximumUses = 1;

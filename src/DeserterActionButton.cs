@@ -29,7 +29,7 @@ public class DeserterActionButton : ActionButton
 
 	public override void Init()
 	{
-		id = 33;
+		id = ActionButtons.DESERTER;
 		name = "Deserter";
 		buttonElementName = "button_deserter";
 		maximumUses = -1;

@@ -12,7 +12,7 @@ protected bool _isDone;
 public
 EmbezzlerTrait( Unit owner = null ) : base( owner )
 {
-id = 21;
+id = Traits.EMBEZZLER;
 name = NAME;
 description = DESCRIPTION;
 }

@@ -31,7 +31,7 @@ public class FearActionButton : ActionButton
 
 	public override void Init()
 	{
-		id = 27;
+		id = ActionButtons.FEAR;
 		name = "Fear";
 		goldCost = 0;
 		buttonElementName = "button_fear";

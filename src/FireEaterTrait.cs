@@ -9,7 +9,7 @@ public const string DESCRIPTION = "<p>Reduces fire damage by 50%.</p>";
 public
 FireEaterTrait( Unit owner = null ) : base( owner )
 {
-id = 17;
+id = Traits.FIRE_EATER;
 name = NAME;
 description = DESCRIPTION;
 iconElementName = "button_fire_eater";

@@ -29,7 +29,7 @@ public class ForestBanditActionButton : ActionButton
 
 	public override void Init()
 	{
-		id = 31;
+		id = ActionButtons.FOREST_BANDIT;
 		name = "Forest Bandit";
 		buttonElementName = "button_forest_bandit";
 		maximumUses = -1;

@@ -9,7 +9,7 @@ public const string DESCRIPTION = "<p>Adds freeze effect to attack.</p>";
 public
 FrostyTrait( Unit owner = null ) : base( owner )
 {
-id = 3;
+id = Traits.FROSTY;
 name = NAME;
 description = DESCRIPTION;
 iconElementName = "button_frosty";

@@ -39,7 +39,7 @@ public class GentleJohnButton : ActionButton
 
 	public override void Init()
 	{
-		id = 38;
+		id = ActionButtons.GENTLE_JOHN;
 		name = "'Gentle' John";
 		goldCost = 0;
 		buttonElementName = "button_gentle_john";

@@ -23,7 +23,7 @@ public class GuardActionButton : ActionButton
 
 	public override void Init()
 	{
-		id = 28;
+		id = ActionButtons.GUARD;
 		name = "Royal Guard";
 		goldCost = 4;
 		buttonElementName = "button_guard";

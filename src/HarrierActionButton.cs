@@ -34,7 +34,7 @@ public class HarrierActionButton : ActionButton
 
 	public override void Init()
 	{
-		id = 19;
+		id = ActionButtons.HARRIER;
 		name = "Harrier";
 		goldCost = 7;
 		buttonElementName = "button_harrier";

@@ -26,7 +26,7 @@ public class LevyTaxActionButton : ActionButton
 
 	public override void Init()
 	{
-		id = 8;
+		id = ActionButtons.LEVY_TAX;
 		name = "Levy Tax";
 		goldCost = 0;
 		buttonElementName = "button_levy_tax";

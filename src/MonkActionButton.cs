@@ -40,7 +40,7 @@ public class MonkActionButton : ActionButton
 
 	public override void Init()
 	{
-		id = 22;
+		id = ActionButtons.MONK;
 		name = "Monk";
 		buttonElementName = "button_monk";
 		maximumUses = -1;

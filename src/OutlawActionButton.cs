@@ -42,7 +42,7 @@ public class OutlawActionButton : ActionButton
 
 	public override void Init()
 	{
-		id = 36;
+		id = ActionButtons.OUTLAW;
 		name = "Outlaw";
 		goldCost = 0;
 		buttonElementName = "button_outlaw";

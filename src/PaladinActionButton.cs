@@ -36,7 +36,7 @@ public class PaladinActionButton : ActionButton
 
 	public override void Init()
 	{
-		id = 23;
+		id = ActionButtons.PALADIN;
 		name = "Paladin";
 		buttonElementName = "button_paladin";
 		maximumUses = -1;

@@ -28,7 +28,7 @@ public class PickpocketActionButton : ActionButton
 
 	public override void Init()
 	{
-		id = 35;
+		id = ActionButtons.PICKPOCKET;
 		name = "Pickpocket";
 		goldCost = 0;
 		buttonElementName = "button_pickpocket";

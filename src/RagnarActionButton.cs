@@ -34,7 +34,7 @@ public class RagnarActionButton : ActionButton
 
 	public override void Init()
 	{
-		id = 13;
+		id = ActionButtons.RAGNAR;
 		name = "Ragnar";
 		goldCost = 0;
 		buttonElementName = "button_ragnar";

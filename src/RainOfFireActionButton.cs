@@ -25,7 +25,7 @@ public class RainOfFireActionButton : ActionButton
 
     public override void Init()
     {
-        this.id = 26;
+        this.id = ActionButtons.RAIN_OF_FIRE;
         this.name = "Rain of Fire";
         this.goldCost = 0;
         this.buttonElementName = "button_rain_of_fire";

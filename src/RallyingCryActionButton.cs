@@ -22,7 +22,7 @@ public class RallyingCryActionButton : ActionButton
 
     public override void Init()
     {
-        this.id = 20;
+        this.id = ActionButtons.RALLYING_CRY;
         this.name = "Rallying Cry";
         this.goldCost = 0;
         this.buttonElementName = "button_rallying_cry";

@@ -30,7 +30,7 @@ public class ReaverActionButton : ActionButton
 
     public override void Init()
     {
-        this.id = 15;
+        this.id = ActionButtons.REAVER;
         this.name = "Reaver";
         this.buttonElementName = "button_reaver";
         this.maximumUses = (-1);

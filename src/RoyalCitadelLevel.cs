@@ -34,19 +34,19 @@ public class RoyalCitadelLevel : Level {
 		
 		// The action bar entries pair up by index with the levels list, so both lists must be
 		// added to together.
-		_actionBar.Add(28);
+		_actionBar.Add(ActionButtons.GUARD);
 		_actionBarLevels.Add(0);
 
-		_actionBar.Add(1);
+		_actionBar.Add(ActionButtons.TOWER_GUARD_ARCHER);
 		_actionBarLevels.Add(0);
 
-		_actionBar.Add(4);
+		_actionBar.Add(ActionButtons.TAX_COLLECTOR);
 		_actionBarLevels.Add(2);
 
-		_actionBar.Add(23);
+		_actionBar.Add(ActionButtons.PALADIN);
 		_actionBarLevels.Add(2);
 		
-		_actionBar.Add(7);
+		_actionBar.Add(ActionButtons.CHARGE);
 		_actionBarLevels.Add(0);
 
 		_winMessage = QUEEN_SAVED_MESSAGE;

@@ -203,52 +203,52 @@ public class SaveGame : PlayerPrefsSerializable {
 
 		switch(hero) {
 			case HERO_WARLORD:
-				_actionList.Add(0);
+				_actionList.Add(ActionButtons.SWORDSMAN);
 				_actionLevelList.Add(0);
-				_actionList.Add(1);
+				_actionList.Add(ActionButtons.TOWER_GUARD_ARCHER);
 				_actionLevelList.Add(0);
-				_actionList.Add(4);
+				_actionList.Add(ActionButtons.TAX_COLLECTOR);
 				_actionLevelList.Add(0);
 
-				_currentActionBarList.Add(0);
-				_currentActionBarList.Add(1);
-				_currentActionBarList.Add(4);
+				_currentActionBarList.Add(ActionButtons.SWORDSMAN);
+				_currentActionBarList.Add(ActionButtons.TOWER_GUARD_ARCHER);
+				_currentActionBarList.Add(ActionButtons.TAX_COLLECTOR);
 				break;
 			case HERO_SHIELDMAIDEN:
-				_actionList.Add(15);
+				_actionList.Add(ActionButtons.REAVER);
 				_actionLevelList.Add(0);
-				_actionList.Add(16);
+				_actionList.Add(ActionButtons.TOWER_GUARD_AXEMAN);
 				_actionLevelList.Add(0);
-				_actionList.Add(4);
+				_actionList.Add(ActionButtons.TAX_COLLECTOR);
 				_actionLevelList.Add(0);
 
-				_currentActionBarList.Add(15);
-				_currentActionBarList.Add(16);
-				_currentActionBarList.Add(4);
+				_currentActionBarList.Add(ActionButtons.REAVER);
+				_currentActionBarList.Add(ActionButtons.TOWER_GUARD_AXEMAN);
+				_currentActionBarList.Add(ActionButtons.TAX_COLLECTOR);
 				break;
 			case HERO_CHAPLAIN:
-				_actionList.Add(0);
+				_actionList.Add(ActionButtons.SWORDSMAN);
 				_actionLevelList.Add(0);
-				_actionList.Add(24);
+				_actionList.Add(ActionButtons.TOWER_GUARD_WIZARD);
 				_actionLevelList.Add(0);
-				_actionList.Add(4);
+				_actionList.Add(ActionButtons.TAX_COLLECTOR);
 				_actionLevelList.Add(0);
 
-				_currentActionBarList.Add(0);
-				_currentActionBarList.Add(24);
-				_currentActionBarList.Add(4);
+				_currentActionBarList.Add(ActionButtons.SWORDSMAN);
+				_currentActionBarList.Add(ActionButtons.TOWER_GUARD_WIZARD);
+				_currentActionBarList.Add(ActionButtons.TAX_COLLECTOR);
 				break;
 			case HERO_OUTLAW:
-				_actionList.Add(31);
+				_actionList.Add(ActionButtons.FOREST_BANDIT);
 				_actionLevelList.Add(0);
-				_actionList.Add(30);
+				_actionList.Add(ActionButtons.TOWER_GUARD_BRIGAND);
 				_actionLevelList.Add(0);
-				_actionList.Add(29);
+				_actionList.Add(ActionButtons.THIEF);
 				_actionLevelList.Add(0);
 
-				_currentActionBarList.Add(31);
-				_currentActionBarList.Add(30);
-				_currentActionBarList.Add(29);
+				_currentActionBarList.Add(ActionButtons.FOREST_BANDIT);
+				_currentActionBarList.Add(ActionButtons.TOWER_GUARD_BRIGAND);
+				_currentActionBarList.Add(ActionButtons.THIEF);
 				break;
 		}
 

@@ -35,7 +35,7 @@ public class ScarletWillButton : ActionButton
 
     public override void Init()
     {
-        this.id = 37;
+        this.id = ActionButtons.SCARLET_WILL;
         this.name = "'Scarlet' Will";
         this.goldCost = 0;
         this.buttonElementName = "button_scarlet_will";

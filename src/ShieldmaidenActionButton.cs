@@ -36,7 +36,7 @@ public class ShieldmaidenActionButton : ActionButton
 
     public override void Init()
     {
-        this.id = 12;
+        this.id = ActionButtons.SHIELDMAIDEN;
         this.name = "Shieldmaiden";
         this.goldCost = 0;
         this.buttonElementName = "button_shieldmaiden";

@@ -28,7 +28,7 @@ public class SwordsmanActionButton : ActionButton
 
     public override void Init()
     {
-        this.id = 0;
+        this.id = ActionButtons.SWORDSMAN;
         this.name = "Swordsman";
         this.buttonElementName = "button_swordsman";
         this.maximumUses = (-1);

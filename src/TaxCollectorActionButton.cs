@@ -30,7 +30,7 @@ public class TaxCollectorActionButton : ActionButton
 
     public override void Init()
     {
-        this.id = 4;
+        this.id = ActionButtons.TAX_COLLECTOR;
         this.name = "Tax Collector";
         // Overwritten below for levels 0 to 2; it only holds for any other level value.
         this.goldCost = 10;

@@ -31,7 +31,7 @@ public class ThiefActionButton : ActionButton
 
     public override void Init()
     {
-        this.id = 29;
+        this.id = ActionButtons.THIEF;
         this.name = "Thief";
         this.goldCost = 0;
         this.buttonElementName = "button_thief";

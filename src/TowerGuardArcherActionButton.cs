@@ -50,7 +50,7 @@ public class TowerGuardArcherActionButton : ActionButton
 
     public override void Init()
     {
-        this.id = 1;
+        this.id = ActionButtons.TOWER_GUARD_ARCHER;
         this.name = "Tower Archer";
         this.buttonElementName = "button_tower_archer";
         this.maximumUses = (-1);

@@ -54,7 +54,7 @@ public class TowerGuardAxemanActionButton : ActionButton
 
     public override void Init()
     {
-        this.id = 16;
+        this.id = ActionButtons.TOWER_GUARD_AXEMAN;
         this.name = "Tower Axeman";
         this.buttonElementName = "button_tower_axeman";
         this.maximumUses = (-1);

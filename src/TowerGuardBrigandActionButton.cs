@@ -51,7 +51,7 @@ public class TowerGuardBrigandActionButton : ActionButton
 
     public override void Init()
     {
-        this.id = 30;
+        this.id = ActionButtons.TOWER_GUARD_BRIGAND;
         this.name = "Brigand";
         this.buttonElementName = "button_brigand";
         this.maximumUses = (-1);

@@ -55,7 +55,7 @@ public class TowerGuardWizardActionButton : ActionButton
 
     public override void Init()
     {
-        this.id = 24;
+        this.id = ActionButtons.TOWER_GUARD_WIZARD;
         this.name = "Tower Wizard";
         this.buttonElementName = "button_tower_wizard";
         this.maximumUses = (-1);

@@ -32,7 +32,7 @@ public class ToxicStrikeActionButton : ActionButton
 
     public override void Init()
     {
-        this.id = 32;
+        this.id = ActionButtons.TOXIC_STRIKE;
         this.name = "Toxic Strike";
         this.goldCost = 0;
         this.buttonElementName = "button_toxic_strike";

@@ -23,7 +23,7 @@ public class WarCryActionButton : ActionButton
 
     public override void Init()
     {
-        this.id = 18;
+        this.id = ActionButtons.WAR_CRY;
         this.name = "War Cry";
         this.goldCost = 0;
         this.buttonElementName = "button_war_cry";

@@ -9,7 +9,7 @@ public class WarWolvesActionButton : ActionButton {
 	}
 
 	public override void Init() {
-		id = 6;
+		id = ActionButtons.WAR_WOLVES;
 		name = "War Wolves";
 		goldCost = 0;
 		buttonElementName = "button_war_wolves";

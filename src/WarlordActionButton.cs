@@ -9,7 +9,7 @@ public class WarlordActionButton : ActionButton {
 	}
 	
 	public override void Init() {
-		id = 10;
+		id = ActionButtons.WARLORD;
 		name = "Warlord";
 		goldCost = 0;
 		buttonElementName = "button_warlord";
