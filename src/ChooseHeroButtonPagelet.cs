@@ -48,7 +48,7 @@ public class ChooseHeroButtonPagelet : FContainerPagelet {
     protected void HandleChooseButtonSignalRelease(Button button) {
         UndeadInvasionBehaviour.INSTANCE.ShowDialog(null);
         if (UndeadInvasionBehaviour.INSTANCE.newGameChosenHeroUnit
-                == 200) {
+                == Units.HERO_WARLORD) {
             // Order matters: the slot is fetched, initialised and made current before being
             // written, so the committed slot holds the new hero.
             UndeadInvasionBehaviour.INSTANCE.saveGame =
@@ -65,7 +65,7 @@ public class ChooseHeroButtonPagelet : FContainerPagelet {
                 UndeadInvasionBehaviour.INSTANCE.chooseHeroSaveGameIndex);
         }
         else if (UndeadInvasionBehaviour.INSTANCE.newGameChosenHeroUnit
-                == 201) {
+                == Units.HERO_SHIELDMAIDEN) {
             UndeadInvasionBehaviour.INSTANCE.saveGame =
                     Preferences.GetSaveGame(
                         UndeadInvasionBehaviour
@@ -79,7 +79,7 @@ public class ChooseHeroButtonPagelet : FContainerPagelet {
                 UndeadInvasionBehaviour.INSTANCE.chooseHeroSaveGameIndex);
         }
         else if (UndeadInvasionBehaviour.INSTANCE.newGameChosenHeroUnit
-                == 202) {
+                == Units.HERO_CHAPLAIN) {
             UndeadInvasionBehaviour.INSTANCE.saveGame =
                     Preferences.GetSaveGame(
                         UndeadInvasionBehaviour
@@ -93,7 +93,7 @@ public class ChooseHeroButtonPagelet : FContainerPagelet {
                 UndeadInvasionBehaviour.INSTANCE.chooseHeroSaveGameIndex);
         }
         else if (UndeadInvasionBehaviour.INSTANCE.newGameChosenHeroUnit
-                == 204) {
+                == Units.HERO_OUTLAW) {
             UndeadInvasionBehaviour.INSTANCE.saveGame =
                     Preferences.GetSaveGame(
                         UndeadInvasionBehaviour

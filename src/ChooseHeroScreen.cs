@@ -171,7 +171,7 @@ public class ChooseHeroScreen : BaseScreen
 	protected void HandleChaplainButtonSignalRelease(Button button)	
 	{
 		// The hero is stored before the dialog opens, which reads it from the shared instance.
-		UndeadInvasionBehaviour.INSTANCE.newGameChosenHeroUnit = 202;
+		UndeadInvasionBehaviour.INSTANCE.newGameChosenHeroUnit = Units.HERO_CHAPLAIN;
 		
 		HeroIntroDialog dialog = new HeroIntroDialog();
 		UndeadInvasionBehaviour.INSTANCE.ShowDialog(dialog);
@@ -179,7 +179,7 @@ public class ChooseHeroScreen : BaseScreen
 	
 	protected void HandleWarlordButtonSignalRelease(Button button)	
 	{
-		UndeadInvasionBehaviour.INSTANCE.newGameChosenHeroUnit = 200;
+		UndeadInvasionBehaviour.INSTANCE.newGameChosenHeroUnit = Units.HERO_WARLORD;
 		
 		HeroIntroDialog dialog = new HeroIntroDialog();
 		UndeadInvasionBehaviour.INSTANCE.ShowDialog(dialog);
@@ -187,7 +187,7 @@ public class ChooseHeroScreen : BaseScreen
 	
 	protected void HandleShieldmaidenButtonSignalRelease(Button button)	
 	{
-		UndeadInvasionBehaviour.INSTANCE.newGameChosenHeroUnit = 201;
+		UndeadInvasionBehaviour.INSTANCE.newGameChosenHeroUnit = Units.HERO_SHIELDMAIDEN;
 		
 		HeroIntroDialog dialog = new HeroIntroDialog();
 		UndeadInvasionBehaviour.INSTANCE.ShowDialog(dialog);
@@ -195,7 +195,7 @@ public class ChooseHeroScreen : BaseScreen
 	
 	protected void HandleOutlawButtonSignalRelease(Button button)	
 	{
-		UndeadInvasionBehaviour.INSTANCE.newGameChosenHeroUnit = 204;
+		UndeadInvasionBehaviour.INSTANCE.newGameChosenHeroUnit = Units.HERO_OUTLAW;
 		
 		HeroIntroDialog dialog = new HeroIntroDialog();
 		UndeadInvasionBehaviour.INSTANCE.ShowDialog(dialog);

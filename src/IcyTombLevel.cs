@@ -24,7 +24,7 @@ public class IcyTombLevel : Level
 		reputationValue = 940;
 		startingGold = 10;
 		
-		villain = 308;
+		villain = Units.VILLAIN_TOMB_WALKER;
 
 		intro = "levels/icy_tomb";
 

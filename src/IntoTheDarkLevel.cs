@@ -18,7 +18,7 @@ public class IntoTheDarkLevel : Level
 		reputationValue = 890;
 		startingGold = 10;
 		
-		villain = 307;
+		villain = Units.VILLAIN_VAMPIRE;
 
 		intro = "levels/into_the_dark";
 

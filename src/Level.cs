@@ -25,10 +25,9 @@ public class Level
 	protected List<Unit> _creepReleaseList = new List<Unit>();
 	
 	/// <summary>
-	/// Starts at -200; Start treats a value equal to Units.HERO_NONE as a request for the saved
-	/// hero.
+	/// Start treats Units.HERO_NONE as a request for the saved hero.
 	/// </summary>
-	protected int _hero = -200;
+	protected int _hero = Units.HERO_NONE;
 	protected int _villain;
 	
 	protected List<int> _actionBar;

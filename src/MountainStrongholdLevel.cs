@@ -8,7 +8,7 @@ public class MountainStrongholdLevel : Level {
 		name = NAME;
 		reputationValue = 50;
 		startingGold = 10;
-		villain = 301;
+		villain = Units.VILLAIN_BLACK_KNIGHT;
 
 		intro = "levels/mountain_stronghold";
 

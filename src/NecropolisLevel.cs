@@ -8,7 +8,7 @@ public class NecropolisLevel : Level {
 		name = NAME;
 		reputationValue = 160;
 		startingGold = 10;
-		villain = 303;
+		villain = Units.VILLAIN_NECROMANCER;
 
 		intro = "levels/necropolis";
 

@@ -8,7 +8,7 @@ public class OasisLevel : Level {
 		name = NAME;
 		reputationValue = 140;
 		startingGold = 10;
-		villain = 303;
+		villain = Units.VILLAIN_NECROMANCER;
 
 		intro = "levels/oasis";
 

@@ -10,7 +10,7 @@ public class PoacherLevel : Level {
 		name = NAME;
 		reputationValue = 840;
 		startingGold = 10;
-		villain = 307;
+		villain = Units.VILLAIN_VAMPIRE;
 
 		intro = "levels/poacher";
 

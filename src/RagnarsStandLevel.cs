@@ -11,7 +11,7 @@ public class RagnarsStandLevel : Level {
 		name = NAME;
 		reputationValue = 30;
 		startingGold = 10;
-		villain = 301;
+		villain = Units.VILLAIN_BLACK_KNIGHT;
 
 		intro = "levels/ragnars_stand";
 

@@ -66,29 +66,29 @@ public class RandomLevelFactory {
 	protected static int GetVillain(SaveGame saveGame) {
 		// A nonzero villain setting is never read here, so it still yields 301. Only 0 triggers
 		// the random pick, where each of the seven villains has an equal chance.
-		int villain = 301;
+		int villain = Units.VILLAIN_BLACK_KNIGHT;
 		if (UndeadInvasionBehaviour.INSTANCE.saveGame.randomLevelVillain == 0) {
 			int villainIndex = Random.Range(0, 7);
 			if (villainIndex == 0) {
-				villain = 301;
+				villain = Units.VILLAIN_BLACK_KNIGHT;
 			}
 			else if (villainIndex == 1) {
-				villain = 306;
+				villain = Units.VILLAIN_BLACK_MAGE;
 			}
 			else if (villainIndex == 2) {
-				villain = 302;
+				villain = Units.VILLAIN_SKELETON;
 			}
 			else if (villainIndex == 3) {
-				villain = 300;
+				villain = Units.VILLAIN_SKELETON_ARCHER;
 			}
 			else if (villainIndex == 4) {
-				villain = 304;
+				villain = Units.VILLAIN_PIRATE_CAPTAIN_GHOST;
 			}
 			else if (villainIndex == 5) {
-				villain = 303;
+				villain = Units.VILLAIN_NECROMANCER;
 			}
 			else if (villainIndex == 6) {
-				villain = 307;
+				villain = Units.VILLAIN_VAMPIRE;
 			}
 		}
 		return villain;
@@ -123,10 +123,10 @@ public class RandomLevelFactory {
 		}
 
 		// Regardless of difficulty, adjust based on the villain
-		if (level.villain == 307) {
+		if (level.villain == Units.VILLAIN_VAMPIRE) {
 			intialDifficulty -= 2;
 		}
-		else if (level.villain == 300) {
+		else if (level.villain == Units.VILLAIN_SKELETON_ARCHER) {
 			intialDifficulty += 2;
 		}
 

@@ -8,7 +8,7 @@ public class RavineLevel : Level {
 		name = NAME;
 		reputationValue = 40;
 		startingGold = 10;
-		villain = 301;
+		villain = Units.VILLAIN_BLACK_KNIGHT;
 
 		intro = "levels/ravine";
 

@@ -10,7 +10,7 @@ public class RiftLevel : Level {
 		name = NAME;
 		reputationValue = 410;
 		startingGold = 10;
-		villain = 305;
+		villain = Units.VILLAIN_GIANT_SKELETON_SWORDSMAN;
 
 		intro = "levels/rift";
 

@@ -15,7 +15,7 @@ public class RoutLevel : OneWaveAtATimeLevel {
 		reputationValue = 450;
 		startingGold = 10;
 		// No villain stands here; the player wins by reaching the kill count.
-		villain = -300;
+		villain = Units.VILLAIN_NONE;
 
 		intro = "levels/rout";
 

@@ -15,8 +15,8 @@ public class RoyalCitadelLevel : Level {
 		name = NAME;
 		reputationValue = 570;
 		startingGold = 20;
-		hero = 203;
-		villain = -300;
+		hero = Units.HERO_QUEEN;
+		villain = Units.VILLAIN_NONE;
 
 		intro = "levels/royal_citadel";
 

@@ -8,7 +8,7 @@ public class SandSeaLevel : Level {
 		name = NAME;
 		reputationValue = 80;
 		startingGold = 10;
-		villain = 303;
+		villain = Units.VILLAIN_NECROMANCER;
 
 		intro = "levels/sand_sea";
 

@@ -10,7 +10,7 @@ public class ShrineLevel : Level {
 		name = NAME;
 		reputationValue = 120;
 		startingGold = 10;
-		villain = 303;
+		villain = Units.VILLAIN_NECROMANCER;
 
 		intro = "levels/shrine";
 

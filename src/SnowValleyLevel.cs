@@ -16,7 +16,7 @@ public class SnowValleyLevel : Level {
 		name = NAME;
 		reputationValue = 60;
 		startingGold = 10;
-		villain = 301;
+		villain = Units.VILLAIN_BLACK_KNIGHT;
 
 		intro = "levels/snow_valley";
 

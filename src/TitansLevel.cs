@@ -11,7 +11,7 @@ public class TitansLevel : Level {
 		name = NAME;
 		reputationValue = 650;
 		startingGold = 10;
-		villain = 306;
+		villain = Units.VILLAIN_BLACK_MAGE;
 
 		intro = "levels/titans";
 

@@ -13,7 +13,7 @@ public class UnderSiegeLevel : Level {
 		name = NAME;
 		reputationValue = 690;
 		startingGold = 10;
-		villain = 306;
+		villain = Units.VILLAIN_BLACK_MAGE;
 
 		intro = "levels/under_siege";
 

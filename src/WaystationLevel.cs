@@ -8,7 +8,7 @@ public class WaystationLevel : Level {
 		name = NAME;
 		reputationValue = 100;
 		startingGold = 10;
-		villain = 303;
+		villain = Units.VILLAIN_NECROMANCER;
 
 		intro = "levels/waystation";
 

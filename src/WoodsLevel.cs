@@ -10,7 +10,7 @@ public class WoodsLevel : Level {
 		name = NAME;
 		reputationValue = 740;
 		startingGold = 10;
-		villain = 307;
+		villain = Units.VILLAIN_VAMPIRE;
 
 		intro = "levels/woods";
 
