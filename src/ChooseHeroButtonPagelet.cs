@@ -55,7 +55,7 @@ public class ChooseHeroButtonPagelet : FContainerPagelet {
                     Preferences.GetSaveGame(
                         UndeadInvasionBehaviour
                         .INSTANCE.chooseHeroSaveGameIndex);
-            UndeadInvasionBehaviour.INSTANCE.saveGame.Init(0);
+            UndeadInvasionBehaviour.INSTANCE.saveGame.Init(SaveGame.HERO_WARLORD);
             UndeadInvasionBehaviour.INSTANCE.saveGameIndex =
                 UndeadInvasionBehaviour.INSTANCE.chooseHeroSaveGameIndex;
             UndeadInvasionBehaviour.INSTANCE.ShowScreen(ScreenId.HOME);
@@ -70,7 +70,7 @@ public class ChooseHeroButtonPagelet : FContainerPagelet {
                     Preferences.GetSaveGame(
                         UndeadInvasionBehaviour
                         .INSTANCE.chooseHeroSaveGameIndex);
-            UndeadInvasionBehaviour.INSTANCE.saveGame.Init(1);
+            UndeadInvasionBehaviour.INSTANCE.saveGame.Init(SaveGame.HERO_SHIELDMAIDEN);
             UndeadInvasionBehaviour.INSTANCE.saveGameIndex =
                 UndeadInvasionBehaviour.INSTANCE.chooseHeroSaveGameIndex;
             UndeadInvasionBehaviour.INSTANCE.ShowScreen(ScreenId.HOME);
@@ -84,7 +84,7 @@ public class ChooseHeroButtonPagelet : FContainerPagelet {
                     Preferences.GetSaveGame(
                         UndeadInvasionBehaviour
                         .INSTANCE.chooseHeroSaveGameIndex);
-            UndeadInvasionBehaviour.INSTANCE.saveGame.Init(2);
+            UndeadInvasionBehaviour.INSTANCE.saveGame.Init(SaveGame.HERO_CHAPLAIN);
             UndeadInvasionBehaviour.INSTANCE.saveGameIndex =
                 UndeadInvasionBehaviour.INSTANCE.chooseHeroSaveGameIndex;
             UndeadInvasionBehaviour.INSTANCE.ShowScreen(ScreenId.HOME);
@@ -98,7 +98,7 @@ public class ChooseHeroButtonPagelet : FContainerPagelet {
                     Preferences.GetSaveGame(
                         UndeadInvasionBehaviour
                         .INSTANCE.chooseHeroSaveGameIndex);
-            UndeadInvasionBehaviour.INSTANCE.saveGame.Init(3);
+            UndeadInvasionBehaviour.INSTANCE.saveGame.Init(SaveGame.HERO_OUTLAW);
             UndeadInvasionBehaviour.INSTANCE.saveGameIndex =
                 UndeadInvasionBehaviour.INSTANCE.chooseHeroSaveGameIndex;
             UndeadInvasionBehaviour.INSTANCE.ShowScreen(ScreenId.HOME);

@@ -97,9 +97,9 @@ public class EditAbilityBarScreen : BaseScreen, FMultiTouchableInterface
 		// The column j of the hero table is the reputation level that unlocks the ability (see the
 		// reputation lookup in HandleMultiTouch). Row k stacks up to three abilities in each
 		// column.
-		for (int j = 0; j < 7; j++)
+		for (int j = 0; j < SaveGame.REPUTATION_LEVEL_COUNT; j++)
 		{
-			for (int k = 0; k < 3; k++)
+			for (int k = 0; k < ActionButtons.ACTION_BUTTON_ROWS; k++)
 			{
 				int id = ActionButtons.HERO_ACTION_BUTTONS[UndeadInvasionBehaviour.INSTANCE.saveGame.hero, j, k];
 				ActionButton actionButton = ActionButtons.GetActionButton(id, UndeadInvasionBehaviour.INSTANCE.saveGame.GetActionLevel(id));
@@ -418,9 +418,9 @@ public class EditAbilityBarScreen : BaseScreen, FMultiTouchableInterface
 					int actionReputationLevel = 0;
 					// Finds the column holding this ability, which is its required reputation
 					// level. If the id is not found, the level stays 0 and no warning is shown.
-					for (int j = 0; j < 7 && !foundActionReputationLevel; j++)
+					for (int j = 0; j < SaveGame.REPUTATION_LEVEL_COUNT && !foundActionReputationLevel; j++)
 					{
-						for (int k = 0; k < 3 && !foundActionReputationLevel; k++)
+						for (int k = 0; k < ActionButtons.ACTION_BUTTON_ROWS && !foundActionReputationLevel; k++)
 						{
 							int id = ActionButtons.HERO_ACTION_BUTTONS[UndeadInvasionBehaviour.INSTANCE.saveGame.hero, j, k];
 							if (id == _touchActionButton.id)

@@ -132,19 +132,19 @@ public class HomeScreen : BaseScreen
 		{
 			// Hero indices 0 to 3 each have an idle animation. Any other value leaves
 			// _heroAnimator null and the button creation below would fail.
-			if (UndeadInvasionBehaviour.INSTANCE.saveGame.hero == 0)
+			if (UndeadInvasionBehaviour.INSTANCE.saveGame.hero == SaveGame.HERO_WARLORD)
 			{
 				_heroAnimator = new SporadicRepeatingFSpriteAnimator(UIAnimations.WARLORD_IDLE_ANIMATION, 1.0f, 4.0f);
 			}
-			else if (UndeadInvasionBehaviour.INSTANCE.saveGame.hero == 1)
+			else if (UndeadInvasionBehaviour.INSTANCE.saveGame.hero == SaveGame.HERO_SHIELDMAIDEN)
 			{
 				_heroAnimator = new SporadicRepeatingFSpriteAnimator(UIAnimations.SHIELDMAIDEN_IDLE_ANIMATION, 1.0f, 4.0f);
 			}
-			else if (UndeadInvasionBehaviour.INSTANCE.saveGame.hero == 2)
+			else if (UndeadInvasionBehaviour.INSTANCE.saveGame.hero == SaveGame.HERO_CHAPLAIN)
 			{
 				_heroAnimator = new SporadicRepeatingFSpriteAnimator(UIAnimations.CHAPLAIN_IDLE_S_ANIMATION, 1.0f, 4.0f);
 			}
-			else if (UndeadInvasionBehaviour.INSTANCE.saveGame.hero == 3)
+			else if (UndeadInvasionBehaviour.INSTANCE.saveGame.hero == SaveGame.HERO_OUTLAW)
 			{
 				_heroAnimator = new SporadicRepeatingFSpriteAnimator(UIAnimations.HUNTER_IDLE_ANIMATION, 1.0f, 4.0f);
 			}
@@ -186,7 +186,7 @@ public class HomeScreen : BaseScreen
 			
 			// Level 6 is treated as the top level: the bar is shown full with no next threshold,
 			// because indexing level + 1 would read past the thresholds.
-			if (UndeadInvasionBehaviour.INSTANCE.saveGame.reputationLevel == 6)
+			if (UndeadInvasionBehaviour.INSTANCE.saveGame.reputationLevel == SaveGame.REPUTATION_LEVEL_LEGEND)
 			{
 				_reputationProgressBar.SetProportion(1.0f);
 				FLabel reputationLabel = UIConstants.MediumLabel(UndeadInvasionBehaviour.INSTANCE.saveGame.reputation.ToString());

@@ -105,19 +105,19 @@ public class Level
 			// fails.
 			switch(UndeadInvasionBehaviour.INSTANCE.saveGame.hero)
 			{
-			case 0:
+			case SaveGame.HERO_WARLORD:
 				hero = Units.CreateUnit(Units.HERO_WARLORD, battlefield);
 				break;
 				
-			case 1:
+			case SaveGame.HERO_SHIELDMAIDEN:
 				hero = Units.CreateUnit(Units.HERO_SHIELDMAIDEN, battlefield);
 				break;
 				
-			case 2:
+			case SaveGame.HERO_CHAPLAIN:
 				hero = Units.CreateUnit(Units.HERO_CHAPLAIN, battlefield);
 				break;
 				
-			case 3:
+			case SaveGame.HERO_OUTLAW:
 				hero = Units.CreateUnit(Units.HERO_OUTLAW, battlefield);
 				break;
 			}

@@ -115,7 +115,7 @@ public class NewLoadGameScreen : BaseScreen {
 
 			// A hero of -1 marks an empty slot. Such a slot gets no delete button, so its
 			// _deleteButtons entry stays null.
-			if (saveGame.hero == -1) {
+			if (saveGame.hero == SaveGame.HERO_NONE) {
 				FLabel nameLabel = UIConstants.MediumLabel("New\nGame");
 				nameLabel.x = sx;
 				_saveGameSlotContainer.AddChild(nameLabel);
@@ -129,16 +129,16 @@ public class NewLoadGameScreen : BaseScreen {
 				// Hero ids outside 0 to 3 leave portraitName null, and the slot is then shown
 				// without a portrait.
 				string portraitName = null;
-				if (saveGame.hero == 0) {
+				if (saveGame.hero == SaveGame.HERO_WARLORD) {
 					portraitName = "warlord_portrait";
 				}
-				else if (saveGame.hero == 1) {
+				else if (saveGame.hero == SaveGame.HERO_SHIELDMAIDEN) {
 					portraitName = "shieldmaiden_portrait";
 				}
-				else if (saveGame.hero == 2) {
+				else if (saveGame.hero == SaveGame.HERO_CHAPLAIN) {
 					portraitName = "chaplain_portrait";
 				}
-				else if (saveGame.hero == 3) {
+				else if (saveGame.hero == SaveGame.HERO_OUTLAW) {
 					portraitName = "outlaw_portrait";
 				}
 				if (portraitName != null) {
@@ -253,7 +253,7 @@ public class NewLoadGameScreen : BaseScreen {
 			SaveGame saveGame = Preferences.GetSaveGame(i);
 			// An empty slot goes to hero selection, which receives the slot index. An occupied
 			// slot is loaded straight into the home screen.
-			if (saveGame.hero == -1) {
+			if (saveGame.hero == SaveGame.HERO_NONE) {
 				UndeadInvasionBehaviour.INSTANCE.chooseHeroSaveGameIndex = i;
 				UndeadInvasionBehaviour.INSTANCE.ShowScreen(ScreenId.CHOOSE_HERO);
 			}

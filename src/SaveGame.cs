@@ -390,7 +390,7 @@ public class SaveGame : PlayerPrefsSerializable {
 	public int GetPointsForNextReputationLevel() {
 		int pointsRemaining = -1;
 		//If there is a higher level to achieve
-		if(_reputationLevel < 6) {
+		if(_reputationLevel < REPUTATION_LEVEL_LEGEND) {
 			int nextLevel = _reputationLevel + 1;
 			// This uses the same per-level threshold as AddReputation, so 50 reputation at level 1
 			// needs 200 more to reach level 2.
@@ -402,7 +402,7 @@ public class SaveGame : PlayerPrefsSerializable {
 	public string GetNextReputationLevel() {
 		string nextLevel = null;
 		int nextLevelInt = _reputationLevel + 1;
-		if(nextLevelInt <= 6) {
+		if(nextLevelInt <= REPUTATION_LEVEL_LEGEND) {
 			nextLevel = REPUTATION_LEVEL_NAMES[nextLevelInt];
 		}
 		return nextLevel;
@@ -411,7 +411,7 @@ public class SaveGame : PlayerPrefsSerializable {
 	public float GetProportionToNextLevel() {
 		float proportion = 1.0f;
 		//If there is a higher level to achieve
-		if(_reputationLevel < 6) {
+		if(_reputationLevel < REPUTATION_LEVEL_LEGEND) {
 			int nextLevel = _reputationLevel + 1;
 			// Because _reputation resets on each level-up, this is progress within the current
 			// level. For example, 50 of 250 gives 0.2.
@@ -475,10 +475,10 @@ public class SaveGame : PlayerPrefsSerializable {
 	
 	public void Load(string keyPrefix) {
 		//Check for new save game - if ID is -1, it's unused
-		_hero = PlayerPrefsSerializationUtils.LoadInt(keyPrefix, "hero", -1);
+		_hero = PlayerPrefsSerializationUtils.LoadInt(keyPrefix, "hero", HERO_NONE);
 		// A stored hero of -1 marks an empty slot. In that case the other fields keep whatever the
 		// constructor set, so an empty slot still has empty lists.
-		if(_hero != -1) { //-1 is unused character
+		if(_hero != HERO_NONE) { //-1 is unused character
 			_reputation = PlayerPrefsSerializationUtils.LoadInt(keyPrefix, "reputation", 0);
 			_reputationLevel = PlayerPrefsSerializationUtils.LoadInt(keyPrefix, "level", 0);
 			
