@@ -424,7 +424,7 @@ public class AbilitiesScreen : BaseScreen, FMultiTouchableInterface
             _upgradeLabel.UpdateText("Required\npoints:\n2");
             requiredPoints = 2;
         }
-        else if (currentLevel == -1)
+        else if (currentLevel == ActionButton.LEVEL_LOCKED)
         {
             _upgradeLabel.UpdateText("Required\npoints:\n1");
             requiredPoints = 1;
@@ -432,7 +432,7 @@ public class AbilitiesScreen : BaseScreen, FMultiTouchableInterface
 
         if ((requiredPoints != -1) && (requiredPoints <= UndeadInvasionBehaviour.INSTANCE.saveGame.actionPoints) )
         {
-            if (currentLevel == -1)
+            if (currentLevel == ActionButton.LEVEL_LOCKED)
             {
                 UndeadInvasionBehaviour.INSTANCE.saveGame.UnlockAction(_selectedActionButton.id);
 
@@ -575,7 +575,7 @@ public class AbilitiesScreen : BaseScreen, FMultiTouchableInterface
                 _upgradeLabel.UpdateText("Required\npoints:\n2");
                 requiredPoints = 2;
             }
-            else if (currentLevel == -1)
+            else if (currentLevel == ActionButton.LEVEL_LOCKED)
             {
                 _upgradeLabel.UpdateText("Required\npoints:\n1");
                 requiredPoints = 1;

@@ -33,7 +33,7 @@ public class ArcherActionButton : ActionButton
 		name = "Archer";
 		goldCost = 7;
 		buttonElementName = "button_archer";
-		maximumUses = -1;
+		maximumUses = UNLIMITED_USES;
 		rechargeTime = 3.0f;			
 	}	
 	

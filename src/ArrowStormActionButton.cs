@@ -34,7 +34,7 @@ public class ArrowStormActionButton : ActionButton {
 		name = "Arrow Storm";
 		goldCost = 0;
 		buttonElementName = "button_arrow_storm";
-		maximumUses = -1;
+		maximumUses = UNLIMITED_USES;
 		
 		switch (level)
 		{

@@ -31,7 +31,7 @@ public class AssassinActionButton : ActionButton
 		name = "Assassin";
 		goldCost = 7;
 		buttonElementName = "button_assassin";
-		maximumUses = -1;
+		maximumUses = UNLIMITED_USES;
 		rechargeTime = 5.0f;
 	}	
 	

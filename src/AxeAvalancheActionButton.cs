@@ -33,7 +33,7 @@ public class AxeAvalancheActionButton : ActionButton {
 		name = "Axe Avalanche";
 		goldCost = 0;
 		buttonElementName = "button_axe_avalanche";
-		maximumUses = -1;
+		maximumUses = UNLIMITED_USES;
 		
 		switch (level)
 		{

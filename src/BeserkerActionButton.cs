@@ -31,7 +31,7 @@ public class BeserkerActionButton : ActionButton
 		name = "Barbarian";
 		goldCost = 2;
 		buttonElementName = "button_berserker";
-		maximumUses = -1;
+		maximumUses = UNLIMITED_USES;
 		rechargeTime = 10;
 	}	
 	

@@ -30,7 +30,7 @@ public class ChampionActionButton : ActionButton
 		id = ActionButtons.CHAMPION;
 		name = "Champion";
 		buttonElementName = "button_champion";
-		maximumUses = -1;
+		maximumUses = UNLIMITED_USES;
 		rechargeTime = 3.0f;
 		
 		// Only level 2 gets the cheaper cost of 10; levels 0 and 1 cost 12.

@@ -50,7 +50,7 @@ public class ChargeActionButton : ActionButton
 	{
 		// Level -1 shows the level 0 text; any other value outside 0 to 2 throws from the array
 		// index.
-		if(level == -1)
+		if(level == LEVEL_LOCKED)
 		{
 			return descriptions[0];
 		}

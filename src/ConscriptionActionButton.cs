@@ -34,7 +34,7 @@ public class ConscriptionActionButton : ActionButton
 		goldCost = 0;
 		buttonElementName = "button_conscription";
 		// Minus one marks unlimited uses here, against the fixed counts of other buttons.
-		maximumUses = -1;
+		maximumUses = UNLIMITED_USES;
 		// Both upgrade levels keep the 16 second recharge.
 		if(level > 0)
 		{
@@ -48,7 +48,7 @@ public class ConscriptionActionButton : ActionButton
 
 	public override string GetDescription(int level)
 	{
-		if(level == -1)
+		if(level == LEVEL_LOCKED)
 		{
 			return descriptions[0];
 		}

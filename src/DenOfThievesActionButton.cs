@@ -44,7 +44,7 @@ public class DenOfThievesActionButton : ActionButton
 
 	public override string GetDescription(int level)
 	{
-		if(level == -1)
+		if(level == LEVEL_LOCKED)
 		{
 			return descriptions[0];
 		}

@@ -32,7 +32,7 @@ public class DeserterActionButton : ActionButton
 		id = ActionButtons.DESERTER;
 		name = "Deserter";
 		buttonElementName = "button_deserter";
-		maximumUses = -1;
+		maximumUses = UNLIMITED_USES;
 		rechargeTime = 2f;
 		// The cost only drops at level 2, while the health boost begins at level 1.
 		if(level == 2)
@@ -47,7 +47,7 @@ public class DeserterActionButton : ActionButton
 
 	public override string GetDescription(int level)
 	{
-		if(level == -1)
+		if(level == LEVEL_LOCKED)
 		{
 			return descriptions[0];
 		}

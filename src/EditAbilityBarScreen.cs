@@ -107,12 +107,12 @@ public class EditAbilityBarScreen : BaseScreen, FMultiTouchableInterface
 				{
 					actionButton.isEnabled = false;
 					actionButton.level = UndeadInvasionBehaviour.INSTANCE.saveGame.GetActionLevel(id);
-					actionButton.renderFlags = 11;
+					actionButton.renderFlags = ActionButton.RENDER_FLAG_GOLD | ActionButton.RENDER_FLAG_USES | ActionButton.RENDER_FLAG_LEVEL_ICON;
 					
 					bool isUnlocked = UndeadInvasionBehaviour.INSTANCE.saveGame.IsActionUnlocked(actionButton.id);
 					if (!isUnlocked)
 					{
-						actionButton.renderFlags |= 4;
+						actionButton.renderFlags |= ActionButton.RENDER_FLAG_STATUS_ICON;
 						actionButton.statusIconSprite.SetElementByName("lock");
 						actionButton.statusIconSprite.scale = 0.4f;
 						actionButton.statusIconSprite.color = Color.red;

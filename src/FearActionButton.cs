@@ -35,7 +35,7 @@ public class FearActionButton : ActionButton
 		name = "Fear";
 		goldCost = 0;
 		buttonElementName = "button_fear";
-		maximumUses = -1;
+		maximumUses = UNLIMITED_USES;
 		// Only level 2 shortens the recharge; the longer fear time starts at level 1.
 		if(level == 2)
 		{
@@ -49,7 +49,7 @@ public class FearActionButton : ActionButton
 
 	public override string GetDescription(int level)
 	{
-		if(level == -1)
+		if(level == LEVEL_LOCKED)
 		{
 			return descriptions[0];
 		}

@@ -32,7 +32,7 @@ public class ForestBanditActionButton : ActionButton
 		id = ActionButtons.FOREST_BANDIT;
 		name = "Forest Bandit";
 		buttonElementName = "button_forest_bandit";
-		maximumUses = -1;
+		maximumUses = UNLIMITED_USES;
 		rechargeTime = 0.5f;
 		// The cost drops to 2 only at level 2; the health of 130 starts at level 1.
 		if(level == 2)
@@ -47,7 +47,7 @@ public class ForestBanditActionButton : ActionButton
 
 	public override string GetDescription(int level)
 	{
-		if(level == -1)
+		if(level == LEVEL_LOCKED)
 		{
 			return descriptions[0];
 		}

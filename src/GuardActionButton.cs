@@ -27,7 +27,7 @@ public class GuardActionButton : ActionButton
 		name = "Royal Guard";
 		goldCost = 4;
 		buttonElementName = "button_guard";
-		maximumUses = -1;
+		maximumUses = UNLIMITED_USES;
 		rechargeTime = 1f;
 		// Levels 1 and 2 both pay 3 gold; level 2 also adds 20 maximum health on top of the unit's
 		// own default.
@@ -39,7 +39,7 @@ public class GuardActionButton : ActionButton
 
 	public override string GetDescription(int level)
 	{
-		if(level == -1)
+		if(level == LEVEL_LOCKED)
 		{
 			return descriptions[0];
 		}

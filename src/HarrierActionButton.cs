@@ -38,13 +38,13 @@ public class HarrierActionButton : ActionButton
 		name = "Harrier";
 		goldCost = 7;
 		buttonElementName = "button_harrier";
-		maximumUses = -1;
+		maximumUses = UNLIMITED_USES;
 		rechargeTime = 3f;
 	}
 
 	public override string GetDescription(int level)
 	{
-		if(level == -1)
+		if(level == LEVEL_LOCKED)
 		{
 			return descriptions[0];
 		}

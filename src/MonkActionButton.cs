@@ -43,7 +43,7 @@ public class MonkActionButton : ActionButton
 		id = ActionButtons.MONK;
 		name = "Monk";
 		buttonElementName = "button_monk";
-		maximumUses = -1;
+		maximumUses = UNLIMITED_USES;
 		rechargeTime = 5f;
 		// Levels 1 and 2 both pay the reduced cost of 6.
 		if(level > 0)
@@ -58,7 +58,7 @@ public class MonkActionButton : ActionButton
 
 	public override string GetDescription(int level)
 	{
-		if(level == -1)
+		if(level == LEVEL_LOCKED)
 		{
 			return descriptions[0];
 		}

@@ -39,7 +39,7 @@ public class PaladinActionButton : ActionButton
 		id = ActionButtons.PALADIN;
 		name = "Paladin";
 		buttonElementName = "button_paladin";
-		maximumUses = -1;
+		maximumUses = UNLIMITED_USES;
 		rechargeTime = 3f;
 		if(level == 2)
 		{
@@ -53,7 +53,7 @@ public class PaladinActionButton : ActionButton
 
 	public override string GetDescription(int level)
 	{
-		if(level == -1)
+		if(level == LEVEL_LOCKED)
 		{
 			return descriptions[0];
 		}

@@ -29,7 +29,7 @@ public class RainOfFireActionButton : ActionButton
         this.name = "Rain of Fire";
         this.goldCost = 0;
         this.buttonElementName = "button_rain_of_fire";
-        this.maximumUses = (-1);
+        this.maximumUses = UNLIMITED_USES;
         // Level 2 drops the recharge from 20 to 16 seconds, matching the second upgrade text.
         if (level == 2) {
             this.rechargeTime = 16;
@@ -42,7 +42,7 @@ public class RainOfFireActionButton : ActionButton
     {
         // A level of -1 falls back to the base description; any other value must be 0 to 2 or the
         // array index throws.
-        if (level == -1) return descriptions[0];
+        if (level == LEVEL_LOCKED) return descriptions[0];
         else return descriptions[level];
     }
 

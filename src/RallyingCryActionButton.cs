@@ -26,7 +26,7 @@ public class RallyingCryActionButton : ActionButton
         this.name = "Rallying Cry";
         this.goldCost = 0;
         this.buttonElementName = "button_rallying_cry";
-        this.maximumUses = (-1);
+        this.maximumUses = UNLIMITED_USES;
         // Set to 20 first so every level other than 2 keeps the default.
         this.rechargeTime = 20f;
         if (level == 2) {
@@ -36,7 +36,7 @@ public class RallyingCryActionButton : ActionButton
 
     public override string GetDescription(int level)
     {
-        if (level == -1) return descriptions[0];
+        if (level == LEVEL_LOCKED) return descriptions[0];
         else return descriptions[level];
     }
 

@@ -33,7 +33,7 @@ public class ReaverActionButton : ActionButton
         this.id = ActionButtons.REAVER;
         this.name = "Reaver";
         this.buttonElementName = "button_reaver";
-        this.maximumUses = (-1);
+        this.maximumUses = UNLIMITED_USES;
         this.rechargeTime = 0.5f;
         // Only the second upgrade cuts the cost to 4; levels 0 and 1 cost 5.
         if (level == 2) {
@@ -45,7 +45,7 @@ public class ReaverActionButton : ActionButton
 
     public override string GetDescription(int level)
     {
-        if (level == -1) return descriptions[0];
+        if (level == LEVEL_LOCKED) return descriptions[0];
         else return descriptions[level];
     }
 

@@ -31,7 +31,7 @@ public class SwordsmanActionButton : ActionButton
         this.id = ActionButtons.SWORDSMAN;
         this.name = "Swordsman";
         this.buttonElementName = "button_swordsman";
-        this.maximumUses = (-1);
+        this.maximumUses = UNLIMITED_USES;
         this.rechargeTime = 0.5f;
         // Only level 2 lowers the cost, from 5 to 4.
         if (level == 2) {
@@ -43,7 +43,7 @@ public class SwordsmanActionButton : ActionButton
 
     public override string GetDescription(int level)
     {
-        if (level == -1) return descriptions[0];
+        if (level == LEVEL_LOCKED) return descriptions[0];
         else return descriptions[level];
     }
 

@@ -48,7 +48,7 @@ public class TaxCollectorActionButton : ActionButton
 
     public override string GetDescription(int level)
     {
-        if (level == -1) return descriptions[0];
+        if (level == LEVEL_LOCKED) return descriptions[0];
         else return descriptions[level];
     }
 

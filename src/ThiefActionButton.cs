@@ -50,7 +50,7 @@ public class ThiefActionButton : ActionButton
 
     public override string GetDescription(int level)
     {
-        if (level == -1) return descriptions[0];
+        if (level == LEVEL_LOCKED) return descriptions[0];
         else return descriptions[level];
     }
 

@@ -53,7 +53,7 @@ public class TowerGuardArcherActionButton : ActionButton
         this.id = ActionButtons.TOWER_GUARD_ARCHER;
         this.name = "Tower Archer";
         this.buttonElementName = "button_tower_archer";
-        this.maximumUses = (-1);
+        this.maximumUses = UNLIMITED_USES;
         this.rechargeTime = 5f;
         // Levels above 1 pay 9, levels 0 and 1 pay 10.
         if (level > 1) {
@@ -65,7 +65,7 @@ public class TowerGuardArcherActionButton : ActionButton
 
     public override string GetDescription(int level)
     {
-        if (level == -1) return descriptions[0];
+        if (level == LEVEL_LOCKED) return descriptions[0];
         else return descriptions[level];
     }
 

@@ -57,7 +57,7 @@ public class TowerGuardAxemanActionButton : ActionButton
         this.id = ActionButtons.TOWER_GUARD_AXEMAN;
         this.name = "Tower Axeman";
         this.buttonElementName = "button_tower_axeman";
-        this.maximumUses = (-1);
+        this.maximumUses = UNLIMITED_USES;
         this.rechargeTime = 5f;
         // Cost drops to 9 only at level 2 or above; levels 0 and 1 stay at 10.
         if (level > 1) {
@@ -69,7 +69,7 @@ public class TowerGuardAxemanActionButton : ActionButton
 
     public override string GetDescription(int level)
     {
-        if (level == -1) return descriptions[0];
+        if (level == LEVEL_LOCKED) return descriptions[0];
         else return descriptions[level];
     }
 

@@ -54,7 +54,7 @@ public class TowerGuardBrigandActionButton : ActionButton
         this.id = ActionButtons.TOWER_GUARD_BRIGAND;
         this.name = "Brigand";
         this.buttonElementName = "button_brigand";
-        this.maximumUses = (-1);
+        this.maximumUses = UNLIMITED_USES;
         this.rechargeTime = 5f;
         // The same at every level, because neither upgrade changes the price.
         this.goldCost = 10;
@@ -62,7 +62,7 @@ public class TowerGuardBrigandActionButton : ActionButton
 
     public override string GetDescription(int level)
     {
-        if (level == -1) return descriptions[0];
+        if (level == LEVEL_LOCKED) return descriptions[0];
         else return descriptions[level];
     }
 

@@ -58,7 +58,7 @@ public class TowerGuardWizardActionButton : ActionButton
         this.id = ActionButtons.TOWER_GUARD_WIZARD;
         this.name = "Tower Wizard";
         this.buttonElementName = "button_tower_wizard";
-        this.maximumUses = (-1);
+        this.maximumUses = UNLIMITED_USES;
         this.rechargeTime = 5f;
         // Only level 2 or above costs 9; the lower levels cost 10.
         if (level > 1) {
@@ -70,7 +70,7 @@ public class TowerGuardWizardActionButton : ActionButton
 
     public override string GetDescription(int level)
     {
-        if (level == -1) return descriptions[0];
+        if (level == LEVEL_LOCKED) return descriptions[0];
         else return descriptions[level];
     }
 

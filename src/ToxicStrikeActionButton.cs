@@ -36,7 +36,7 @@ public class ToxicStrikeActionButton : ActionButton
         this.name = "Toxic Strike";
         this.goldCost = 0;
         this.buttonElementName = "button_toxic_strike";
-        this.maximumUses = (-1);
+        this.maximumUses = UNLIMITED_USES;
         // Any level other than 0 to 2 matches no case and leaves rechargeTime unset here.
         switch (level)
         {
@@ -52,7 +52,7 @@ public class ToxicStrikeActionButton : ActionButton
 
     public override string GetDescription(int level)
     {
-        if (level == -1) return descriptions[0];
+        if (level == LEVEL_LOCKED) return descriptions[0];
         else return descriptions[level];
     }
 

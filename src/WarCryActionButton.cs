@@ -27,13 +27,13 @@ public class WarCryActionButton : ActionButton
         this.name = "War Cry";
         this.goldCost = 0;
         this.buttonElementName = "button_war_cry";
-        this.maximumUses = (-1);
+        this.maximumUses = UNLIMITED_USES;
         this.rechargeTime = 20f;
     }
 
     public override string GetDescription(int level)
     {
-        if (level == -1) return descriptions[0];
+        if (level == LEVEL_LOCKED) return descriptions[0];
         else return descriptions[level];
     }
 

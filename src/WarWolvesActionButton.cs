@@ -13,7 +13,7 @@ public class WarWolvesActionButton : ActionButton {
 		name = "War Wolves";
 		goldCost = 0;
 		buttonElementName = "button_war_wolves";
-		maximumUses = -1;
+		maximumUses = UNLIMITED_USES;
 		rechargeTime = 20.0f;
 		
 		// Only level 2 and above get three wolves; level 1's upgrade is the damage bonus applied
@@ -53,7 +53,7 @@ public class WarWolvesActionButton : ActionButton {
 	/// be 0 to 2.
 	/// </summary>
 	public override string GetDescription(int level) {
-		if (level == -1) {
+		if (level == LEVEL_LOCKED) {
 			return descriptions[0];
 		} else {
 			return descriptions[level];

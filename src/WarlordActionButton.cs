@@ -43,7 +43,7 @@ public class WarlordActionButton : ActionButton {
 	};
 	
 	public override string GetDescription(int level) {
-		if (level == -1) {
+		if (level == LEVEL_LOCKED) {
 			return descriptions[0];
 		} else {
 			return descriptions[level];
