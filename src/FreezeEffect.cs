@@ -38,7 +38,7 @@ public class FreezeEffect : TickingUnitEffect {
 		}
 		// Fades the overlay in over the first 0.25 s and out over the last 0.25 s; age 0.1 gives
 		// alpha 0.4.
-		if (maxAge != -1) {
+		if (maxAge != MAX_AGE_UNLIMITED) {
 			if (age < 0.25f) {
 				_frozenSprite.alpha = age * 4f;
 			} else if (maxAge - age < 0.25f) {

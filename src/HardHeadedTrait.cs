@@ -34,8 +34,8 @@ public class HardHeadedTrait : Trait
 	/// </summary>
 	public override bool IsUnitEffectAllowed(UnitEffect unitEffect)
 	{
-		// Refuses only unit effects whose id is 11. Every other effect is allowed.
-		if (unitEffect.id == 11)
+		// Refuses only stun. Every other effect is allowed.
+		if (unitEffect.id == UnitEffects.STUN)
 		{
 			return false;
 		}

@@ -51,8 +51,8 @@ public class HardyTrait : Trait
 	/// </summary>
 	public override bool IsUnitEffectAllowed(UnitEffect unitEffect)
 	{
-		// Besides zeroing poison damage, this refuses unit effects with id 10.
-		if (unitEffect.id == 10)
+		// Besides zeroing poison damage, this refuses poison effects.
+		if (unitEffect.id == UnitEffects.POISON)
 		{
 			return false;
 		}

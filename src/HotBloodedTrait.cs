@@ -33,9 +33,9 @@ public class HotBloodedTrait : Trait
 	/// </summary>
 	public override bool IsUnitEffectAllowed(UnitEffect unitEffect)
 	{
-		// Blocks the two effect ids 3 and 5. Every other unit effect is allowed.
-		if (unitEffect.id == 3 ||
-			unitEffect.id == 5)
+		// Blocks cold and freeze. Every other unit effect is allowed.
+		if (unitEffect.id == UnitEffects.COLD ||
+			unitEffect.id == UnitEffects.FREEZE)
 		{
 			return false;
 		}

@@ -42,8 +42,8 @@ public class SteadfastTrait : Trait
 	/// </summary>
 	public override bool IsUnitEffectAllowed(UnitEffect unitEffect)
 	{
-		// Besides disabling knockback, this also refuses unit effects with id 9.
-		if (unitEffect.id == 9)
+		// Besides disabling knockback, this also refuses knockback effects.
+		if (unitEffect.id == UnitEffects.KNOCKBACK)
 		{
 			return false;
 		}

@@ -85,7 +85,7 @@ public class StunEffect : UnitEffect {
 		_groggyStarsAnimator.Update(seconds);
 		
 		// Same 0.25 s fade in and out as freeze; unlimited stuns stay at their initial alpha.
-		if (maxAge != -1) {
+		if (maxAge != MAX_AGE_UNLIMITED) {
 			if (age < 0.25f) {
 				_groggyStarsSprite.alpha = age * 4f;
 			} else if (maxAge - age < 0.25f) {

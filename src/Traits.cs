@@ -155,7 +155,7 @@ public class Traits
 	{
 		// Indexed as [hero, level, choice]: 4 heroes in hero list order, 7 levels, and up to 3
 		// choices each. A new int array is all 0, which is POISONOUS, so every empty slot must be
-		// set to -1 (NONE) explicitly. POISONOUS, STEADFAST, HOT_BLOODED, EMBEZZLER, BLOODLESS and
+		// set to NONE explicitly. POISONOUS, STEADFAST, HOT_BLOODED, EMBEZZLER, BLOODLESS and
 		// COLD_AURA appear in no slot.
 		HERO_TRAITS = new int[4, 7, 3];
 
@@ -182,18 +182,18 @@ public class Traits
 		// Level 4
 		HERO_TRAITS[0, 4, 0] = MIGHTY;
 		HERO_TRAITS[0, 4, 1] = FIRE_EATER;
-		// From level 4 on, hero 0 offers only two choices, so the third slot is -1.
-		HERO_TRAITS[0, 4, 2] = -1;
+		// From level 4 on, hero 0 offers only two choices, so the third slot is NONE.
+		HERO_TRAITS[0, 4, 2] = NONE;
 
 		// Level 5
 		HERO_TRAITS[0, 5, 0] = FROSTY;
 		HERO_TRAITS[0, 5, 1] = RUGGED;
-		HERO_TRAITS[0, 5, 2] = -1;
+		HERO_TRAITS[0, 5, 2] = NONE;
 
 		// Level 6
 		HERO_TRAITS[0, 6, 0] = GUARDED;
 		HERO_TRAITS[0, 6, 1] = WARRIOR;
-		HERO_TRAITS[0, 6, 2] = -1;
+		HERO_TRAITS[0, 6, 2] = NONE;
 
 		// Level 0
 		HERO_TRAITS[1, 0, 0] = SHIELDMASTER;
@@ -214,94 +214,94 @@ public class Traits
 		HERO_TRAITS[1, 3, 0] = STRONG_ARMED;
 		HERO_TRAITS[1, 3, 1] = FIRE_EATER;
 		// Hero 1 offers a third choice only up to level 2.
-		HERO_TRAITS[1, 3, 2] = -1;
+		HERO_TRAITS[1, 3, 2] = NONE;
 
 		// Level 4
 		HERO_TRAITS[1, 4, 0] = MIGHTY;
 		HERO_TRAITS[1, 4, 1] = RUGGED;
-		HERO_TRAITS[1, 4, 2] = -1;
+		HERO_TRAITS[1, 4, 2] = NONE;
 
 		// Level 5
 		HERO_TRAITS[1, 5, 0] = FROSTY;
 		HERO_TRAITS[1, 5, 1] = WARRIOR;
-		HERO_TRAITS[1, 5, 2] = -1;
+		HERO_TRAITS[1, 5, 2] = NONE;
 
 		// Level 6
 		HERO_TRAITS[1, 6, 0] = GUARDED;
 		HERO_TRAITS[1, 6, 1] = DEFIANT;
-		HERO_TRAITS[1, 6, 2] = -1;
+		HERO_TRAITS[1, 6, 2] = NONE;
 
 		// Level 0
 		HERO_TRAITS[2, 0, 0] = HEALING_AURA;
 		// Hero 2 never has a third choice, and at level 6 it offers GUARDED alone.
 		HERO_TRAITS[2, 0, 1] = QUICK_HANDS;
-		HERO_TRAITS[2, 0, 2] = -1;
+		HERO_TRAITS[2, 0, 2] = NONE;
 
 		// Level 1
 		HERO_TRAITS[2, 1, 0] = HYPERACTIVE;
 		HERO_TRAITS[2, 1, 1] = HARDY;
-		HERO_TRAITS[2, 1, 2] = -1;
+		HERO_TRAITS[2, 1, 2] = NONE;
 
 		// Level 2
 		HERO_TRAITS[2, 2, 0] = VIGOROUS;
 		HERO_TRAITS[2, 2, 1] = FIRE_EATER;
-		HERO_TRAITS[2, 2, 2] = -1;
+		HERO_TRAITS[2, 2, 2] = NONE;
 
 		// Level 3
 		HERO_TRAITS[2, 3, 0] = MIGHTY;
 		HERO_TRAITS[2, 3, 1] = RUGGED;
-		HERO_TRAITS[2, 3, 2] = -1;
+		HERO_TRAITS[2, 3, 2] = NONE;
 
 		// Level 4
 		HERO_TRAITS[2, 4, 0] = STRONG_ARMED;
 		HERO_TRAITS[2, 4, 1] = DEFIANT;
-		HERO_TRAITS[2, 4, 2] = -1;
+		HERO_TRAITS[2, 4, 2] = NONE;
 
 		// Level 5
 		HERO_TRAITS[2, 5, 0] = FROSTY;
 		HERO_TRAITS[2, 5, 1] = METICULOUS;
-		HERO_TRAITS[2, 5, 2] = -1;
+		HERO_TRAITS[2, 5, 2] = NONE;
 
 		// Level 6
 		HERO_TRAITS[2, 6, 0] = GUARDED;
-		HERO_TRAITS[2, 6, 1] = -1;
-		HERO_TRAITS[2, 6, 2] = -1;
+		HERO_TRAITS[2, 6, 1] = NONE;
+		HERO_TRAITS[2, 6, 2] = NONE;
 
 		// Level 0
 		HERO_TRAITS[3, 0, 0] = POISON_ARROW;
 		// Hero 3 offers two choices at level 0, then a single trait per level.
 		HERO_TRAITS[3, 0, 1] = WARRIOR;
-		HERO_TRAITS[3, 0, 2] = -1;
+		HERO_TRAITS[3, 0, 2] = NONE;
 
 		// Level 1
 		HERO_TRAITS[3, 1, 0] = HARDY;
-		HERO_TRAITS[3, 1, 1] = -1;
-		HERO_TRAITS[3, 1, 2] = -1;
+		HERO_TRAITS[3, 1, 1] = NONE;
+		HERO_TRAITS[3, 1, 2] = NONE;
 
 		// Level 2
 		HERO_TRAITS[3, 2, 0] = VIGOROUS;
-		HERO_TRAITS[3, 2, 1] = -1;
-		HERO_TRAITS[3, 2, 2] = -1;
+		HERO_TRAITS[3, 2, 1] = NONE;
+		HERO_TRAITS[3, 2, 2] = NONE;
 
 		// Level 3
 		HERO_TRAITS[3, 3, 0] = DEFIANT;
-		HERO_TRAITS[3, 3, 1] = -1;
-		HERO_TRAITS[3, 3, 2] = -1;
+		HERO_TRAITS[3, 3, 1] = NONE;
+		HERO_TRAITS[3, 3, 2] = NONE;
 
 		// Level 4
 		HERO_TRAITS[3, 4, 0] = SHORT_TEMPERED;
-		HERO_TRAITS[3, 4, 1] = -1;
-		HERO_TRAITS[3, 4, 2] = -1;
+		HERO_TRAITS[3, 4, 1] = NONE;
+		HERO_TRAITS[3, 4, 2] = NONE;
 
 		// Level 5
 		HERO_TRAITS[3, 5, 0] = METICULOUS;
-		HERO_TRAITS[3, 5, 1] = -1;
-		HERO_TRAITS[3, 5, 2] = -1;
+		HERO_TRAITS[3, 5, 1] = NONE;
+		HERO_TRAITS[3, 5, 2] = NONE;
 
 		// Level 6
 		HERO_TRAITS[3, 6, 0] = SNIPER;
-		HERO_TRAITS[3, 6, 1] = -1;
-		HERO_TRAITS[3, 6, 2] = -1;
+		HERO_TRAITS[3, 6, 1] = NONE;
+		HERO_TRAITS[3, 6, 2] = NONE;
 	}
 
 	/// <summary>

@@ -1132,14 +1132,14 @@ public abstract class Unit
         }
 
         // Check magic
-        UnitEffect magic = GetUnitEffect(6);
+        UnitEffect magic = GetUnitEffect(UnitEffects.GHOST);
         if (magic != null && magic.isAlive)
         {
             return UnitBloodType.MAGIC;
         }
 
         // Check frozen
-        UnitEffect frozen = GetUnitEffect(5);
+        UnitEffect frozen = GetUnitEffect(UnitEffects.FREEZE);
         if (frozen != null && frozen.isAlive)
         {
             return UnitBloodType.SNOW;
