@@ -56,7 +56,7 @@ public class DustParticleManager : FutileParticleManager
 		// Speed varies from half to one and a half times baseSpeed, so a baseSpeed of 10 gives 5
 		// to 15.
 		float speed = UnityEngine.Random.Range(0.5f, 1.5f) * baseSpeed;
-		float angle = UnityEngine.Random.Range(0f, 6.28318548f);
+		float angle = UnityEngine.Random.Range(0f, Vector2Utils.TWO_PI);
 		float velocityX = Mathf.Sin(angle) * speed;
 		// Leftward and downward components are halved, so dust spreads more to the right and
 		// upward than the other way.
@@ -75,7 +75,7 @@ public class DustParticleManager : FutileParticleManager
 		fadingFSpriteAnimatorParticle.SetPosition(x, y);
 		fadingFSpriteAnimatorParticle.SetVelocity(velocityX, velocityY);
 		fadingFSpriteAnimatorParticle.SetMaxAge(UnityEngine.Random.Range(1.5f, 3f));
-		fadingFSpriteAnimatorParticle.SetForce(0f, -25f);
+		fadingFSpriteAnimatorParticle.SetForce(0f, GRAVITY_Y);
 		// Caps opacity at 0.8 so the fading sprite never reaches full opacity.
 		fadingFSpriteAnimatorParticle.maxAlpha = 0.8f;
 		fadingFSpriteAnimatorParticle.Show(this);

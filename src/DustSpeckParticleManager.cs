@@ -37,7 +37,7 @@ public class DustSpeckParticleManager : FutileParticleManager
 		// A baseSpeed of 10 gives a speed between 5 and 15 in a random direction over the full
 		// circle.
 		float speed = UnityEngine.Random.Range(0.5f, 1.5f) * baseSpeed;
-		float angle = UnityEngine.Random.Range(0f, 6.28318548f);
+		float angle = UnityEngine.Random.Range(0f, Vector2Utils.TWO_PI);
 		float velocityX = Mathf.Sin(angle) * speed;
 		// Halving negative components skews the spread toward positive x and y.
 		if (velocityX < 0f)
@@ -54,7 +54,7 @@ public class DustSpeckParticleManager : FutileParticleManager
 		fadingFSpriteParticle.SetPosition(x, y);
 		fadingFSpriteParticle.SetVelocity(velocityX, velocityY);
 		fadingFSpriteParticle.SetMaxAge(UnityEngine.Random.Range(1.5f, 3f));
-		fadingFSpriteParticle.SetForce(0f, -25f);
+		fadingFSpriteParticle.SetForce(0f, GRAVITY_Y);
 		fadingFSpriteParticle.maxAlpha = 0.8f;
 		fadingFSpriteParticle.Show(this);
 	}

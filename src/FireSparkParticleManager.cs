@@ -43,7 +43,7 @@ public class FireSparkParticleManager : FutileParticleManager
 		// Sin is used for x and cos for y, so angle 0 points up, not right.
 		fireSparkParticle.SetVelocity(Mathf.Sin(angle) * speed, Mathf.Cos(angle) * speed);
 		fireSparkParticle.SetMaxAge(UnityEngine.Random.Range(1f, 2f));
-		fireSparkParticle.SetForce(0f, -25f);
+		fireSparkParticle.SetForce(0f, GRAVITY_Y);
 		fireSparkParticle.Show(this);
 		return fireSparkParticle;
 	}
@@ -62,10 +62,10 @@ public class FireSparkParticleManager : FutileParticleManager
 			float x2 = x + UnityEngine.Random.Range(-delta, delta);
 			float y2 = y + UnityEngine.Random.Range(-delta, delta);
 			float speed = UnityEngine.Random.Range(0.5f, 1.5f) * baseSpeed;
-			float angle = UnityEngine.Random.Range(0f, 6.28318548f);
+			float angle = UnityEngine.Random.Range(0f, Vector2Utils.TWO_PI);
 			// Between pi/2 and 3pi/2 the cos term is negative, so downward-moving sparks are
 			// slowed to a fifth of their speed when gravity is on.
-			if (applyGravity && angle > 1.57079637f && angle < 4.712389f)
+			if (applyGravity && angle > Vector2Utils.HALF_PI && angle < 4.712389f)
 			{
 				speed *= 0.2f;
 			}
@@ -75,7 +75,7 @@ public class FireSparkParticleManager : FutileParticleManager
 			fireSparkParticle.SetMaxAge(UnityEngine.Random.Range(1f, 2f));
 			if (applyGravity)
 			{
-				fireSparkParticle.SetForce(0f, -25f);
+				fireSparkParticle.SetForce(0f, GRAVITY_Y);
 			}
 			else
 			{

@@ -8,9 +8,6 @@ public class MagicSparkParticleManager : FutileParticleManager
 {
 	protected static FSpriteAnimation MAGIC_ANIMATION;
 
-	/// <summary>
-	/// Matches the value returned by GetMaxParticleCount, which does not read it.
-	/// </summary>
 	protected const int MAX = 50;
 
 	protected const float GRAVITY_Y = -25f;
@@ -69,10 +66,10 @@ public class MagicSparkParticleManager : FutileParticleManager
 			float x2 = x + UnityEngine.Random.Range(-delta, delta);
 			float y2 = y + UnityEngine.Random.Range(-delta, delta);
 			float speed = UnityEngine.Random.Range(0.5f, 1.5f) * baseSpeed;
-			float angle = UnityEngine.Random.Range(0f, 6.28318548f);
+			float angle = UnityEngine.Random.Range(0f, Vector2Utils.TWO_PI);
 			// Downward-moving sparks are cut to a fifth of their speed so gravity-bound bursts
 			// stay mostly above the origin.
-			if (applyGravity && angle > 1.57079637f && angle < 4.712389f)
+			if (applyGravity && angle > Vector2Utils.HALF_PI && angle < 4.712389f)
 			{
 				speed *= 0.2f;
 			}
@@ -82,7 +79,7 @@ public class MagicSparkParticleManager : FutileParticleManager
 			particle.SetMaxAge(UnityEngine.Random.Range(1f, 2f));
 			if (applyGravity)
 			{
-				particle.SetForce(0f, -25f);
+				particle.SetForce(0f, GRAVITY_Y);
 			}
 			else
 			{
@@ -100,6 +97,6 @@ public class MagicSparkParticleManager : FutileParticleManager
 
 	protected override int GetMaxParticleCount()
 	{
-		return 50;
+		return MAX;
 	}
 }

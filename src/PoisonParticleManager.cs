@@ -6,9 +6,6 @@ using UnityEngine;
 /// </summary>
 public class PoisonParticleManager : FutileParticleManager
 {
-	/// <summary>
-	/// Not read by the methods below, which pass -10 directly.
-	/// </summary>
 	protected const float GRAVITY_Y = -10f;
 
 	public static FSpriteAnimation POISON_ANIMATION;
@@ -49,7 +46,7 @@ public class PoisonParticleManager : FutileParticleManager
 			particle.SetPosition(x, y);
 			particle.SetVelocity(Mathf.Sin(angle) * speed, Mathf.Cos(angle) * speed);
 			particle.SetMaxAge(factor * 2f);
-			particle.SetForce(0f, -10f);
+			particle.SetForce(0f, GRAVITY_Y);
 			particle.Show(this);
 		}
 	}
@@ -60,12 +57,12 @@ public class PoisonParticleManager : FutileParticleManager
 		{
 			float speed = UnityEngine.Random.Range(0.5f, 1.5f) * baseSpeed;
 			// Covers the full circle, so a puff spreads in every direction from one point.
-			float angle = UnityEngine.Random.Range(-3.14159274f, 3.14159274f);
+			float angle = UnityEngine.Random.Range(-Mathf.PI, Mathf.PI);
 			FutileParticle particle = this.GetParticle();
 			particle.SetPosition(x, y);
 			particle.SetVelocity(Mathf.Sin(angle) * speed, Mathf.Cos(angle) * speed);
 			particle.SetMaxAge(UnityEngine.Random.Range(1.5f, 3f));
-			particle.SetForce(0f, -10f);
+			particle.SetForce(0f, GRAVITY_Y);
 			particle.Show(this);
 		}
 	}

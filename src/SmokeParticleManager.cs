@@ -39,12 +39,12 @@ public class SmokeParticleManager : FutileParticleManager
 	{
 		float speed = UnityEngine.Random.Range(0.5f, 1.5f) * baseSpeed;
 		// Any direction over the full circle; the upward force makes the smoke rise afterward.
-		float angle = UnityEngine.Random.Range(0f, 6.28318548f);
+		float angle = UnityEngine.Random.Range(0f, Vector2Utils.TWO_PI);
 		SmokeParticle smokeParticle = (SmokeParticle)this.GetParticle();
 		smokeParticle.SetPosition(x, y);
 		smokeParticle.SetVelocity(Mathf.Sin(angle) * speed, Mathf.Cos(angle) * speed);
 		smokeParticle.SetMaxAge(UnityEngine.Random.Range(1f, 2f));
-		smokeParticle.SetForce(0f, 25f);
+		smokeParticle.SetForce(0f, GRAVITY_Y);
 		smokeParticle.Show(this);
 		return smokeParticle;
 	}
@@ -71,7 +71,7 @@ public class SmokeParticleManager : FutileParticleManager
 			smokeParticle.SetVelocity(Mathf.Sin(angle) * speed, Mathf.Cos(angle) * speed);
 			// Lifetime is half to one and a half times baseAge.
 			smokeParticle.SetMaxAge(UnityEngine.Random.Range(0.5f, 1.5f) * baseAge);
-			smokeParticle.SetForce(0f, 25f);
+			smokeParticle.SetForce(0f, GRAVITY_Y);
 			smokeParticle.Show(this);
 		}
 	}
@@ -94,7 +94,7 @@ public class SmokeParticleManager : FutileParticleManager
 			smokeParticle.SetVelocity(Mathf.Sin(angle) * speed, Mathf.Cos(angle) * speed);
 			smokeParticle.SetMaxAge(UnityEngine.Random.Range(0.25f, 2f) * baseAge);
 			// With a factor of 1.5 the x force is -75; with 0.1 it is -5.
-			smokeParticle.SetForce(-25f * speedFactor * 2f, 25f);
+			smokeParticle.SetForce(-25f * speedFactor * 2f, GRAVITY_Y);
 			smokeParticle.Show(this);
 		}
 	}

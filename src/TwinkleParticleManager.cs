@@ -35,6 +35,6 @@ public class TwinkleParticleManager : FutileParticleManager
 
 	protected override int GetMaxParticleCount()
 	{
-		return 30;
+		return MAX;
 	}
 }
