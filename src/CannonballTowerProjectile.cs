@@ -100,7 +100,7 @@ public class CannonballTowerProjectile : Projectile
                 if (_fadingCountdown < 0)
                     this.SetState(ProjectileState.GONE);
                 else
-                    _container.alpha = _fadingCountdown/3f;
+                    _container.alpha = _fadingCountdown/DEFAULT_FADING_TIME;
             }
         }
         else if (_state == ProjectileState.REACHED_MAX_RANGE)
@@ -115,7 +115,7 @@ public class CannonballTowerProjectile : Projectile
                 {
                     _hitGround = true;
                     _positionInMetres.y = Unit.PATH_Y[_path];
-                    _fadingCountdown = 3f;
+                    _fadingCountdown = DEFAULT_FADING_TIME;
                     _cannonballSprite.SetElementByName("cannonball_embedded_ground");
                 }
                 else
@@ -138,7 +138,7 @@ public class CannonballTowerProjectile : Projectile
 
         if (_state == ProjectileState.HIT_TARGET || _hitGround)
         {
-            _cannonballSprite.alpha = _fadingCountdown / 3f;
+            _cannonballSprite.alpha = _fadingCountdown / DEFAULT_FADING_TIME;
         }
     }
 

@@ -57,7 +57,7 @@ public class PenetratingArrowProjectile : ArrowProjectile
 					_path = _hitUnit.path;
 	                HitUnit(_hitUnit);
 
-	                _fadingCountdown = 3f;
+	                _fadingCountdown = DEFAULT_FADING_TIME;
 	                _container.RemoveFromContainer();
 
 	                if (_hitUnit.isAbleToHaveEmbeddedProjectiles)

@@ -103,7 +103,7 @@ public abstract class ProjectileUnit : Unit
 			_decomposingCountdown -= seconds;
 			
 			// Fades across a three-second decomposition: at 1.5 s left alpha is 0.5.
-			_container.alpha = _decomposingCountdown / 3f;
+			_container.alpha = _decomposingCountdown / DECOMPOSING_TIME;
 			
 			if(_decomposingCountdown <= 0)
 			{

@@ -104,7 +104,7 @@ public class TowerArrowProjectile : Projectile {
 					} else {
 						// Over the 3 s countdown, alpha fades from 1 to 0. For example, with 1.5 s
 						// left the alpha is 0.5.
-						_container.alpha = _fadingCountdown / 3f;
+						_container.alpha = _fadingCountdown / DEFAULT_FADING_TIME;
 					}
 				}
 				break;
@@ -116,7 +116,7 @@ public class TowerArrowProjectile : Projectile {
 						_hitGround = true;
 						// The arrow snaps to the lane's ground height, then fades for 3 s.
 						_positionInMetres.y = Unit.PATH_Y[_path];
-						_fadingCountdown = 3f;
+						_fadingCountdown = DEFAULT_FADING_TIME;
 						_arrowSprite.SetElementByName("tower_arrow_east_embedded_in_ground");
 					} else {
 						CalculateY();
@@ -133,7 +133,7 @@ public class TowerArrowProjectile : Projectile {
 		}
 		// set alpha
 		if (_state == ProjectileState.HIT_TARGET || _hitGround) {
-			_arrowSprite.alpha = _fadingCountdown / 3f;
+			_arrowSprite.alpha = _fadingCountdown / DEFAULT_FADING_TIME;
 		}
 	}
 

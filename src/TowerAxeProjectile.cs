@@ -72,7 +72,7 @@ public class TowerAxeProjectile : AxeProjectile {
 					if (_fadingCountdown < 0f) {
 						SetState(ProjectileState.GONE);
 					} else {
-						_container.alpha = _fadingCountdown / 3f;
+						_container.alpha = _fadingCountdown / DEFAULT_FADING_TIME;
 					}
 				}
 				break;
@@ -83,7 +83,7 @@ public class TowerAxeProjectile : AxeProjectile {
 					if (px >= _target.positionInMetres.x) {
 						_hitGround = true;
 						_positionInMetres.y = Unit.PATH_Y[_path];
-						_fadingCountdown = 3f;
+						_fadingCountdown = DEFAULT_FADING_TIME;
 						// The spin animation stops updating from here on, so this fixed frame
 						// stays shown.
 						_axeSprite.SetElementByName("axe_embedded_in_ground");
@@ -104,7 +104,7 @@ public class TowerAxeProjectile : AxeProjectile {
 		// set alpha
 		if (_state == ProjectileState.HIT_TARGET || _hitGround) {
 			// The same 3 s fade as the arrow, applied to the axe sprite.
-			_axeSprite.alpha = _fadingCountdown / 3f;
+			_axeSprite.alpha = _fadingCountdown / DEFAULT_FADING_TIME;
 		}
 	}
 

@@ -293,7 +293,7 @@ public class Vampire : Unit
             _decomposingCountdown -= seconds;
             // Alpha falls linearly from 1 to 0 across the three-second fade, for example 1.5
             // seconds left gives 0.5.
-            _container.alpha = _decomposingCountdown/3.0f; // 3.0f is the time needed to fade
+            _container.alpha = _decomposingCountdown/DECOMPOSING_TIME;
             if (_decomposingCountdown <= 0)
                 state = UnitState.GONE;
         }
