@@ -12,10 +12,10 @@ public class RandomLevelFactory {
 	public static Level GetLevel(SaveGame saveGame) {
 		Level level = new Level();
 		// Difficulty 2 maps to insane and 1 to hard; any other value falls back to normal.
-		if (saveGame.randomLevelDifficulty == 2) {
+		if (saveGame.randomLevelDifficulty == SaveGame.LEVEL_DIFFICULTY_INSANE) {
 			level.id = ID_INSANE;
 		}
-		else if (saveGame.randomLevelDifficulty == 1) {
+		else if (saveGame.randomLevelDifficulty == SaveGame.LEVEL_DIFFICULTY_HARD) {
 			level.id = ID_HARD;
 		}
 		else {
@@ -40,7 +40,7 @@ public class RandomLevelFactory {
 		// These reads come from the global instance's save game, not the saveGame argument. A
 		// nonzero environment is taken as chosen; otherwise one is picked at random from 1 up to,
 		// but not including, the number of environment names.
-		if (UndeadInvasionBehaviour.INSTANCE.saveGame.randomLevelEnvironment != 0) {
+		if (UndeadInvasionBehaviour.INSTANCE.saveGame.randomLevelEnvironment != SaveGame.LEVEL_ENVIRONMENT_RANDOM) {
 			environment = UndeadInvasionBehaviour.INSTANCE.saveGame.randomLevelEnvironment;
 		}
 		else {
@@ -50,10 +50,10 @@ public class RandomLevelFactory {
 			);
 		}
         
-		if (environment == 1) {
+		if (environment == SaveGame.LEVEL_ENVIRONMENT_WOODS) {
 			battlefield = new RandomWoodsBattlefield();
 		}
-		else if (environment == 2) {
+		else if (environment == SaveGame.LEVEL_ENVIRONMENT_DESERT) {
 			battlefield = new RandomDesertBattlefield();
 		}
 		else {
@@ -67,7 +67,7 @@ public class RandomLevelFactory {
 		// A nonzero villain setting is never read here, so it still yields 301. Only 0 triggers
 		// the random pick, where each of the seven villains has an equal chance.
 		int villain = Units.VILLAIN_BLACK_KNIGHT;
-		if (UndeadInvasionBehaviour.INSTANCE.saveGame.randomLevelVillain == 0) {
+		if (UndeadInvasionBehaviour.INSTANCE.saveGame.randomLevelVillain == SaveGame.LEVEL_VILLAIN_RANDOM) {
 			int villainIndex = Random.Range(0, 7);
 			if (villainIndex == 0) {
 				villain = Units.VILLAIN_BLACK_KNIGHT;
@@ -99,11 +99,11 @@ public class RandomLevelFactory {
 			
 		int intialDifficulty = 0;
 		int difficultyIncrement = 0;
-		if (saveGame.randomLevelDifficulty == 2) {
+		if (saveGame.randomLevelDifficulty == SaveGame.LEVEL_DIFFICULTY_INSANE) {
 			intialDifficulty = 66;
 			difficultyIncrement = 2;
 		}
-		else if (saveGame.randomLevelDifficulty == 1) {
+		else if (saveGame.randomLevelDifficulty == SaveGame.LEVEL_DIFFICULTY_HARD) {
 			intialDifficulty = 54;
 			difficultyIncrement = 1;
 		}
@@ -188,10 +188,10 @@ public class RandomLevelFactory {
 		RandomBattlefield randomBattlefieldDefinition = (RandomBattlefield)level.battlefield;
 
 		int reputationValue = 500;
-		if (saveGame.randomLevelDifficulty == 1) {
+		if (saveGame.randomLevelDifficulty == SaveGame.LEVEL_DIFFICULTY_HARD) {
 			reputationValue += 250;
 		}
-		else if (saveGame.randomLevelDifficulty == 2) {
+		else if (saveGame.randomLevelDifficulty == SaveGame.LEVEL_DIFFICULTY_INSANE) {
 			reputationValue += 500;
 		}
 
