@@ -23,12 +23,12 @@ public abstract class BaseScreen : SizedFContainer
     /// </summary>
     public override float GetWidth()
     {
-        return 512.0f;
+        return UIConstants.WIDTH;
     }
 
     public override float GetHeight()
     {
-        return 320.0f;
+        return UIConstants.HEIGHT;
     }
 
     public override void HandleAddedToStage()

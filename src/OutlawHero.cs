@@ -74,7 +74,7 @@ public class OutlawHero : ProjectileUnit
 		damage = 12;
 		maxHealth = 300;
 		speed = 2f;
-		path = 1;
+		path = HERO_PATH;
 		bloodType = UnitBloodType.RED;
 		// Cannot be knocked back and cannot be controlled; defaultState is STANDING even though it
 		// can move at 2 metres per second.

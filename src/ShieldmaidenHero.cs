@@ -68,7 +68,7 @@ public class ShieldmaidenHero : Unit
 		hittingDelay = 0.45f;
 		maxHealth = 500;
 		speed = 2.5f;
-		path = 1;
+		path = HERO_PATH;
 		attackType = UnitAttackType.BLADED;
 		bloodType = UnitBloodType.RED;
 		// Not knocked back and not player-controlled, so it stays fixed on path 1.

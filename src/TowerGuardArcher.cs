@@ -52,7 +52,7 @@ public class TowerGuardArcher : TowerGuardUnit {
 		damage = 14;
 		maxHealth = 70;
 		speed = 2;
-		path = 0;
+		path = TOWER_GUARD_PATH;
 		bloodType = UnitBloodType.RED;
 		// This is the delay before the arrow is loosed within the attack animation.
 		_projectileLoosedDelay = 0.5f;

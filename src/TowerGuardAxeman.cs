@@ -54,7 +54,7 @@ public class TowerGuardAxeman : TowerGuardUnit {
 		damage = 14;
 		maxHealth = 80;
 		speed = 2.0f;
-		path = 0;
+		path = TOWER_GUARD_PATH;
 		bloodType = UnitBloodType.RED;
 		// The longer 1 s loose delay matches the slower 1.3 s throw animation.
 		_projectileLoosedDelay = 1f;

@@ -60,7 +60,7 @@ public class TowerGuardBrigand : TowerGuardUnit {
 		poisonDamage = 3;
 		maxHealth = 70;
 		speed = 2;
-		path = 0;
+		path = TOWER_GUARD_PATH;
 		bloodType = UnitBloodType.RED;
 		_projectileLoosedDelay = 0.5f;
 		// In a tower, damage rises from 12 to 22. Poison stays at 3 in both modes.

@@ -67,7 +67,7 @@ public class TowerGuardWizard : TowerGuardUnit
     damage = 14;
     maxHealth = 70;
     speed = 2.0f;
-    path = 0;
+    path = TOWER_GUARD_PATH;
     bloodType = UnitBloodType.RED;
     
     // Delay between the start of the attack animation and the moment the projectile is released.

@@ -76,7 +76,7 @@ public class WarlordHero : Unit
 		
 		speed = 0.5f;
 		
-		path = 1;
+		path = HERO_PATH;
 		
 		attackType = UnitAttackType.BLADED;
 		
