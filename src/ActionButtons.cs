@@ -48,9 +48,9 @@ public class ActionButtons
 	public const int ACTION_BUTTON_ROWS = 3;
 	
 	/// <summary>
-	/// Indexed as [hero, slot, level option]: 4 heroes, 7 slots each, up to 3 choices per slot.
-	/// NONE marks an empty choice, and the fourth hero has empty slots both at the start of rows
-	/// and in whole rows.
+	/// Indexed as [hero, reputation level column, row]: 4 heroes, 7 columns each, up to 3 rows per
+	/// column. NONE marks an empty entry, and the fourth hero has empty entries both at the start
+	/// of columns and in whole columns.
 	/// </summary>
 	public static int[,,] HERO_ACTION_BUTTONS = new int[4, 7, 3]{
 		{

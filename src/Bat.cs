@@ -88,7 +88,7 @@ public class Bat : Unit
 		
 		_mainSprite = UIConstants.BattlefieldSprite( _movingAnimator.GetCurrentFrame() );
 		_unitLayer.AddChild( _mainSprite );
-		// Lifts the sprite relative to the layer so the bat is drawn above ground level.
+		// Lowers the sprite 14 units relative to the layer.
 		_mainSprite.y = -14;
 		_movingAnimator.target = _mainSprite;
 		_attackingAnimator.target = _mainSprite;

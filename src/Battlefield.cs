@@ -260,8 +260,8 @@ public class Battlefield : SizedFContainer {
 		}
 		for(int i=0; i<_projectileList.Count; i++) {
 			if (_projectileList[i].state == ProjectileState.GONE) {
-				// Finished projectiles are dropped from the list here, but their containers are
-				// not removed from the display.
+				// Finished projectiles are dropped from the list here; their containers were
+				// already removed from the display when they were set to GONE.
 				_projectileList.RemoveAt(i);
 				i--;
 			}

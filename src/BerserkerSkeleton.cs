@@ -38,7 +38,7 @@ public class BerserkerSkeleton: Skeleton
             
             if (unit.side != side && unit.isAttackable && !unit.isDead)
             {
-                // Counts only enemies at or behind this unit's x, up to maximumAttackRange away.
+                // Counts only enemies at or in front of (west of) this unit's x, up to maximumAttackRange away.
                 float distance = positionInMetres.x - unit.positionInMetres.x;
                 
                 if (distance >= 0 && distance <= maximumAttackRange )

@@ -111,7 +111,7 @@ public class BlackMageVillain : Unit
     public override void SetRank(int rank)
     {
         base.SetRank(rank);
-        // Rank 0 gives 24 damage and 400 health, which matches the Init values.
+        // Rank 0 gives 24 damage and 400 health; only the health matches the Init values.
         this.damage = 20 + 4 * (_rank + 1);
         this.maxHealth = 250 + 150 * (_rank + 1);
     }

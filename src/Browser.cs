@@ -70,7 +70,7 @@ public interface Browser
 		float rightMarginFraction, float bottomMarginFraction);
 
 	/// <summary>
-	/// Called by parent object to resume to ensure pagelets are suspended.
+	/// Called by parent object to ensure pagelets are suspended.
 	/// </summary>
 	void SuspendPagelets();
 

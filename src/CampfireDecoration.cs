@@ -39,7 +39,7 @@ public class CampfireDecoration : Decoration
 		{
 			// reset smoke countdown
 			_nextSmokeCountdown = UnityEngine.Random.Range(0.4f, 0.8f);
-			// smoke amount, x, y, speed dispersal, clockwise start, clockwise dispersal
+			// smoke amount, x, y, base speed, base age, centre angle, angle spread
 			_smokeManager.AddSmokePuff(1, 0.0f, 5, 20, 2, 30, 10);
 		}
 		

@@ -65,8 +65,7 @@ public class DeserterActionButton : ActionButton
 	protected override void DoSpecificAction()
 	{
 		Deserter deserter = new Deserter(actionButtonBar.battlefield);
-		// Sets maximum health only; the unit's current health is left to AddUnit or the Deserter
-		// class.
+		// Sets maximum health, which also sets the unit's current health to the same value.
 		if(level > 0)
 		{
 			deserter.maxHealth = 210;

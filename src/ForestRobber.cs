@@ -56,7 +56,7 @@ public class ForestRobber : Unit
 		maximumAttackRange = 0.6f;
 		damage = 4;
 		hittingDelay = 0.7f;
-		// 80 health makes it the frailest of the melee units here; the stun makes up for it.
+		// 80 health, less than ForestBandit's 100; the stun makes up for it.
 		maxHealth = 80;
 		speed = 1f;
 		// A blunt attack, unlike the bladed units, which may change how targets react to the hit.

@@ -29,8 +29,8 @@ public class GameOverContinueButtonPagelet : FContainerPagelet {
         button.SignalRelease += HandleButtonSignalRelease;
         AddChild(button);
 
-        // The little green tick that appears on top of the YES button in the 
-        // alert.
+        // The little green tick that appears on top of the continue button in the 
+        // game-over dialog.
         FSprite tickSprite = new FSprite("tick");
         tickSprite.color = Color.green;
         tickSprite.scale = 0.8f;

@@ -32,7 +32,7 @@ public class HardyTrait : Trait
 	/// <summary>
 	/// 
 	/// </summary>
-	/// <param name="amount"></param>
+	/// <param name="damage"></param>
 	/// <returns></returns>
 	public override int GetAdjustedDamageReceived(Unit hitBy, int damage, UnitAttackType attackType)
 	{

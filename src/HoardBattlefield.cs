@@ -24,7 +24,7 @@ public class HoardBattlefield : Battlefield
 		AddTile("bg_jungle_grass", "bg_jungle_trapdoor", null);
 		
 		BrotherPatrickTappable tappable = new BrotherPatrickTappable(this);
-		// Subtraction here gives x 1.9 and y 2.4 for the tappable.
+		// The arithmetic here gives x 1.9 and y 2.4 for the tappable.
 		tappable.SetPositionInMetres(3f - 1.1f, 1.5f + 0.9f);
 		AddTappable(tappable);
 		

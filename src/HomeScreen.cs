@@ -357,8 +357,8 @@ public class HomeScreen : BaseScreen
 				if (_flashCountdown <= 0f)
 				{
 					_flashCountdown = BUTTON_FLASH_PERIOD;
-					// Each flash fades in over 0.5 s and out over 1 s, then the three-second
-					// countdown starts again.
+					// Each flash fades in over 0.5 s and out over 1 s; the three-second
+					// countdown has already restarted as the flash begins.
 					GoTweenChain flashTweenChain = new GoTweenChain();
 					GoTweenConfig showTweenConfig = new GoTweenConfig();
 					showTweenConfig.floatProp("alpha", 1.0f);

@@ -70,7 +70,7 @@ public class IntoTheDarkLevel : Level
 		
 		Rift rift = new Rift(battlefield);
 		rift.SetInitialPositionInMetres(battlefield.widthInMetres - 3);
-		// The rift is placed 3 metres from the right edge, just past the win line.
+		// The rift is placed 3 metres from the right edge, one metre short of the win line.
 		rift.spawnInterval = 4;
 		
 		battlefield.AddUnit(rift);

@@ -173,7 +173,7 @@ public class IntroScreen : BaseScreen
 		
 		if (_elapsedTime > TITLE_START_TIME)
 		{
-			// The title fades in the same way as the gloom, from 1 at 3 s to 0 at 4 s. Before 3 s
+			// The title fades out the same way as the gloom, from 1 at 3 s to 0 at 4 s. Before 3 s
 			// it keeps its initial alpha.
 			_titleSprite.alpha = GLOOM_TIME - _elapsedTime;
 		}

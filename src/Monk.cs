@@ -89,7 +89,7 @@ public class Monk : HealingUnit
 		_specialAnimator = new FSpriteAnimator(ATTACKING_ANIMATION, 1);
 		_dyingAnimator = new FSpriteAnimator(DYING_ANIMATION, 1);
 		_mainSprite = UIConstants.BattlefieldSprite(_movingAnimator.GetCurrentFrame());
-		// Lifts the sprite 4 units down to line its feet up with the other units.
+		// Lowers the sprite 4 units to line its feet up with the other units.
 		_mainSprite.y = -4f;
 		_unitLayer.AddChild(_mainSprite);
 		_movingAnimator.target = _mainSprite;

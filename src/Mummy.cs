@@ -63,7 +63,7 @@ public class Mummy : Unit
 		speed = 0.5f;
 		attackType = UnitAttackType.BLUNT;
 		bloodType = UnitBloodType.DUST;
-		// The trait is given null; what that argument controls is decided inside PoisonousTrait.
+		// The trait is given a null owner; AddTrait then sets its owner to this unit.
 		AddTrait(new PoisonousTrait(null));
 		defaultState = UnitState.MOVING;
 	}
@@ -81,7 +81,7 @@ public class Mummy : Unit
 		_specialAnimator = null;
 		_dyingAnimator = new FSpriteAnimator(DYING_ANIMATION, 1);
 		_mainSprite = UIConstants.BattlefieldSprite(_movingAnimator.GetCurrentFrame());
-		// The sprite sits 5 units higher than the Monk's offset of -4, matching this sprite's
+		// The sprite sits 9 units higher than the Monk's offset of -4, matching this sprite's
 		// frame.
 		_mainSprite.y = 5f;
 		_unitLayer.AddChild(_mainSprite);

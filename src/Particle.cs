@@ -11,7 +11,7 @@ public interface Particle
 	void Start();
 
 	/// <summary>
-	/// Reduce particle age by given amount of seconds.
+	/// Increase particle age by given amount of seconds.
 	/// </summary>
 	void Update(float seconds);
 

@@ -62,7 +62,8 @@ public class RagingZombie : Unit
 		side = UnitAllegiance.EVIL;
 		maximumAttackRange = 0.6f;
 		damage = 10;
-		// A 0.4 second hitting delay with 10 damage gives about 25 damage per second at rank 0.
+		// One 10 damage hit per 0.55 second attack loop (11 frames of 0.1 s at speed factor 2)
+		// gives about 18 damage per second at rank 0; the 0.4 s delay only times the hit in the loop.
 		hittingDelay = 0.4f;
 		maxHealth = 30;
 		speed = 2;

@@ -14,8 +14,6 @@ public class Ragnar : Unit
 	static Ragnar ()
 	{
 		MOVING_ANIMATION = new FSpriteAnimation ();
-		// Ten attack frames at 0.1 seconds last one second, but the speed factor below makes them
-		// half a second.
 		MOVING_ANIMATION.AddFrame ("barbarian_king_moving_e_0", 0.1f);
 		MOVING_ANIMATION.AddFrame ("barbarian_king_moving_e_1", 0.1f);
 		MOVING_ANIMATION.AddFrame ("barbarian_king_moving_e_2", 0.1f);
@@ -24,6 +22,8 @@ public class Ragnar : Unit
 		MOVING_ANIMATION.AddFrame ("barbarian_king_moving_e_5", 0.1f);
 		MOVING_ANIMATION.AddFrame ("barbarian_king_moving_e_6", 0.1f);
 		MOVING_ANIMATION.AddFrame ("barbarian_king_moving_e_7", 0.1f);
+		// Ten attack frames at 0.1 seconds last one second, but the speed factor below makes them
+		// half a second.
 		ATTACKING_ANIMATION = new FSpriteAnimation ();
 		ATTACKING_ANIMATION.AddFrame ("barbarian_king_attacking_e_0", 0.1f);
 		ATTACKING_ANIMATION.AddFrame ("barbarian_king_attacking_e_1", 0.1f);

@@ -42,7 +42,7 @@ public class RoyalCitadelBattlefield : Battlefield
 		tower.xPositionInMetres = 8.0f;
 		AddTower(tower);
 
-		// A negative height is used here, unlike every other decoration on the shown maps.
+		// A negative height is used here.
 		this.AddDecoration("decoration_tree_11", 1.6f, -0.3f);
 		this.AddDecoration("decoration_tree_12", 19.5f, 2.0f);
 		this.AddDecoration("decoration_tree_1", 7.1f, 0.9f);

@@ -92,7 +92,7 @@ public class ScarletWill : ProjectileUnit
 		speed = 1.0f;
 		bloodType = UnitBloodType.RED;
 		_projectileLoosedDelay = 0.8f;
-		// Default of one target hit; raise it to let each arrow carry on through more units.
+		// Default of two targets hit (one passed through); raise it to let each arrow carry on through more units.
 		_arrowPenetration = 1;
 		defaultState = UnitState.MOVING;
 	}

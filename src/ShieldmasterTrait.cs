@@ -32,7 +32,7 @@ public class ShieldmasterTrait : Trait
 	/// <summary>
 	/// 
 	/// </summary>
-	/// <param name="amount"></param>
+	/// <param name="damage"></param>
 	public override int GetAdjustedDamageReceived(Unit hitBy, int damage, UnitAttackType attackType)
 	{
 		// Only bladed, blunt and arrow hits lose 1 point. A 1-damage hit becomes 0, and damage

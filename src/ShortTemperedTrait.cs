@@ -37,7 +37,7 @@ public class ShortTemperedTrait : Trait
 	/// <summary>
 	/// 
 	/// </summary>
-	/// <param name="amount"></param>
+	/// <param name="damage"></param>
 	public override int GetAdjustedDamageReceived(Unit hitBy, int damage, UnitAttackType attackType)
 	{
 		// Only a hit with damage above 0 triggers rage, at most once between Updates.

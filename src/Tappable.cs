@@ -631,7 +631,7 @@ public class RagingZombieCatacombsTappable : Tappable
 	{
 		_spawnCountdown -= seconds;
 		// A while loop, not an if, so a long frame spawns every unit that was due. With an
-		// interval of 5 and a 12 s frame, starting from 5, it spawns three units and leaves 3 s.
+		// interval of 5 and a 12 s frame, starting from 5, it spawns two units and leaves 3 s.
 		// An interval of zero or less never ends this loop.
 		while(_spawnCountdown <= 0)
 		{

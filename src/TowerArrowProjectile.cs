@@ -64,7 +64,7 @@ public class TowerArrowProjectile : Projectile {
 		// Once the target is dead, the arrow keeps its course and lands on the ground where the
 		// target stood, instead of hitting it.
 		if (_state == ProjectileState.FLYING && _target.isDead) {
-			// if target already died, stop flying and do nothing
+			// if target already died, keep flying and land on the ground
 			SetState(ProjectileState.REACHED_MAX_RANGE);
 		}
 		float px = positionInMetres.x;

@@ -144,7 +144,7 @@ public class Traits
 	public const int SNIPER = 26;
 
 	/// <summary>
-	/// For each hero in order of herolist (paladin, battlemage, sorceress,  outlaw), each level choice.
+	/// For each hero in order of herolist (warlord, shieldmaiden, chaplain,  outlaw), each level choice.
 	/// </summary>
 	public static int[,,] HERO_TRAITS;
 

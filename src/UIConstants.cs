@@ -200,7 +200,7 @@ public class UIConstants
     }
 
     /// <summary>
-    /// With additive blending, a black tint adds nothing, so the sprite starts invisible until its
+    /// With additive blending, a black tint adds nothing, so the sprite shows its plain texture until its
     /// colour is raised.
     /// </summary>
     public static FSprite BattlefieldSprite(string elementName)

@@ -64,7 +64,7 @@ public class UnderSiegeBattlefield : Battlefield
 		AddDecoration("decoration_opening_barrel_8", 3.36f*5f, 2.3f);
 		
 		AddDecoration("decoration_ruins", 4.04f*5f, 0.9f);
-		// Two fires side by side over the ruins at 20.2 and 19.2 metres... 19.2 and 18.9 metres.
+		// Two fires side by side over the ruins at 19.2 and 18.9 metres.
 		AddDecoration(new FireDecoration(this), 3.84f*5f, 1.4f);
 		AddDecoration(new FireDecoration(this), 3.78f*5f, 1.2f);
 		

@@ -2,9 +2,6 @@ using UnityEngine;
 
 public class VampireBloodSuckingEffect : TickingUnitEffect {
 	
-	/// <summary>
-	/// Each tick takes damagePerTick from the target and gives the vampire twice that.
-	/// </summary>
 	protected static Color ADDITIVE_COLOR = new Color(0.2f, 0f, 0f, 1f);
 	
 	protected int _damagePerTick;
@@ -21,6 +18,9 @@ public class VampireBloodSuckingEffect : TickingUnitEffect {
 		set { _damagePerTick = value; }
 	}
 	
+	/// <summary>
+	/// Each tick takes damagePerTick from the target and gives the vampire twice that.
+	/// </summary>
 	protected override void Tick() {
 		
 		if (!_target.isDead && _target.isAttackable) {

@@ -62,14 +62,14 @@ public class WideSpikeTrapTappable : Tappable {
                     if (_battlefield.unitList[i].positionInMetres.x >= _positionInMetres.x - 1.1f
                         && _battlefield.unitList[i].positionInMetres.x <= _positionInMetres.x + 1.1f
                         && !_battlefield.unitList[i].isDead) {
-                            // Each unit in range gets a bleed of 40 steps, 3 seconds apart, plus
+                            // Each unit in range gets a bleed of 40 damage over 3 seconds, plus
                             // 10 bladed damage aimed 0.4 m above its own height.
-                            EffectsManager.ApplyBleedingEffect(_battlefield.unitList[i], /*lifetime-steps*/40, /*time-between-steps*/3.0f);
+                            EffectsManager.ApplyBleedingEffect(_battlefield.unitList[i], /*damage*/40, /*duration*/3.0f);
                             _battlefield.unitList[i].TakeHit(
-                                /*precedent*/ null,
+                                /*hitBy*/ null,
                                 /*damage*/ 10, 
                                 /*attackType*/ UnitAttackType.BLADED, 
-                                /*heightOfAttackInMetres*/ _battlefield.unitList[i].positionInMetres.y + 0.4f);
+                                /*hitYMetres*/ _battlefield.unitList[i].positionInMetres.y + 0.4f);
                     }
                 }
                 SpikesUp();
