@@ -106,7 +106,6 @@ public class EditAbilityBarScreen : BaseScreen, FMultiTouchableInterface
 				if (actionButton != null)
 				{
 					actionButton.isEnabled = false;
-					actionButton.level = UndeadInvasionBehaviour.INSTANCE.saveGame.GetActionLevel(id);
 					actionButton.renderFlags = ActionButton.RENDER_FLAG_GOLD | ActionButton.RENDER_FLAG_USES | ActionButton.RENDER_FLAG_LEVEL_ICON;
 					
 					bool isUnlocked = UndeadInvasionBehaviour.INSTANCE.saveGame.IsActionUnlocked(actionButton.id);
