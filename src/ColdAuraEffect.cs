@@ -10,8 +10,7 @@ public class ColdAuraEffect : UnitEffect {
 	public ColdAuraEffect(Unit target)
 	: base(target) {
 		
-		// The id given here is BERSERK, so lookups by that id can find this effect.
-		_id = UnitEffects.BERSERK;
+		_id = UnitEffects.COLD_AURA;
 		
 		_overlay = new FContainer();
 		

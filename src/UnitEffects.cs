@@ -20,4 +20,5 @@ public class UnitEffects {
 	public const int UNDEAD_RECUPERATION = 12;
 	public const int VAMPIRE_BLOOD_SUCKING = 13;
 	public const int VAMPIRE_SUNLIGHT_EFFECT = 14;
+	public const int COLD_AURA = 15;
 }

@@ -86,6 +86,16 @@ public class BattleTests {
 	}
 
 	[Fact]
+	public void BerserkOnTheColdAuraVillainAddsItsOwnEffect() {
+		Level level = StartBattle(() => new MountainVillageLevel());
+		Unit villain = new DarkDwarfVillain(level.battlefield);
+		level.battlefield.AddUnit(villain);
+
+		EffectsManager.ApplyBerserkEffect(villain, 1f);
+		Assert.IsType<BerserkEffect>(villain.GetUnitEffect(UnitEffects.BERSERK));
+	}
+
+	[Fact]
 	public void WaveTypeWaitsUntilTheDifficultyReachesItsThreshold() {
 		Level level = StartBattle(() => new WaystationLevel());
 		DefaultCreepWaveSequence sequence = new DefaultCreepWaveSequence(level.battlefield, 5);
